@@ -6,7 +6,7 @@ using UnityEngine.UI;
 /// Dragging can be driven by the EventSystem handlers or by enabling the component, which follows
 /// the mouse in Update until EndedDrag is called.
 /// </summary>
-public class testdraggable : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandler 
+public class DeckSwapCards : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandler 
 {
     public enum Slot { INVENTORY, HAND, DECK };
     public Transform parentToReturnTo = null;

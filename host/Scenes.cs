@@ -1,0 +1,73 @@
+// The host's scene table: which objects, with which scripts, each scene starts with.
+// It stands for the Unity scene files, which are not here; everything else is made on demand.
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+
+public static partial class Scenes
+{
+	public static void Register()
+	{
+		Menus();
+		CollectionAndDeck();
+		ShopScene();
+		Practice();
+		Versus();
+		Engine.Scenes["Titlescreen"] = () => {
+			Canvas("Canvas_Maintenance", true);
+			Canvas("Canvas_Register", false);
+			Canvas("Canvas_Title_Response", false);
+			Canvas("Canvas_Wrong_Version", false);
+			GameObject forgot = Canvas("Canvas_Forgot_Password", false);
+			Login login = Obj("Main Camera").AddComponent<Login>();
+			login.email = login.emailtext = Obj("Email");
+			login.password = login.passwordtext = Obj("Password");
+			login.emailforgot = Obj("EmailForgot", forgot);
+			login.email.AddComponent<InputField>();
+			login.password.AddComponent<InputField>();
+			login.emailforgot.AddComponent<InputField>();
+		};
+		Engine.Scenes["LoggingIn"] = () => {
+			Obj("SceneLoader");
+			Obj("Main Camera").AddComponent<LoggingIn>();
+		};
+		Engine.Scenes["Main"] = () => {
+			Canvases(false, "Canvas_Battle", "Canvas_Deck", "Canvas_GiveGold", "Canvas_GiveGold2", "Canvas_Practice",
+				"Canvas_SetName", "Canvas_SkipTut", "Canvas_Upgrade");
+			MainMenu menu = Obj("Main Camera").AddComponent<MainMenu>();
+			menu.username = Obj("Username", GameObject.Find("Canvas_SetName"));
+			menu.username.AddComponent<InputField>();
+		};
+	}
+
+	// Each group of scenes is registered by its own file beside this one.
+	static partial void Menus();
+	static partial void CollectionAndDeck();
+	static partial void ShopScene();
+	static partial void Practice();
+	static partial void Versus();
+
+	/// <summary>A scene object, at the root or under a parent.</summary>
+	public static GameObject Obj(string name, GameObject parent = null)
+	{
+		GameObject go = new GameObject(name);
+		if (parent != null) {
+			go.transform.SetParent(parent.transform, false);
+		}
+		return go;
+	}
+
+	public static GameObject Canvas(string name, bool enabled)
+	{
+		GameObject go = Obj(name);
+		go.AddComponent<Canvas>().enabled = enabled;
+		return go;
+	}
+
+	public static void Canvases(bool enabled, params string[] names)
+	{
+		foreach (string name in names) {
+			Canvas(name, enabled);
+		}
+	}
+}
