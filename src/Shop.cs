@@ -743,7 +743,7 @@ public class Shop : MonoBehaviour
 			// object must have at least three.
 			if (i==1)
 			{
-				ParticleSystem[] NewCardFXHere=NewCardFX1.GetComponentsInChildren<ParticleSystem>();
+				ParticleSystem[] NewCardFXHere=NewCardFX1.GetComponentsInChildren<ParticleSystem>(true);
 				var newCardFXParticleMain=NewCardFXHere[0].main;
 				newCardFXParticleMain.startColor=thisCardsColor;
 				var newCardFXParticleMain2=NewCardFXHere[1].main;
@@ -753,7 +753,7 @@ public class Shop : MonoBehaviour
 			}
 			if (i==2)
 			{
-				ParticleSystem[] NewCardFXHere=NewCardFX2.GetComponentsInChildren<ParticleSystem>();
+				ParticleSystem[] NewCardFXHere=NewCardFX2.GetComponentsInChildren<ParticleSystem>(true);
 				var newCardFXParticleMain=NewCardFXHere[0].main;
 				newCardFXParticleMain.startColor=thisCardsColor;
 				var newCardFXParticleMain2=NewCardFXHere[1].main;
@@ -763,7 +763,7 @@ public class Shop : MonoBehaviour
 			}
 			if (i==3)
 			{
-				ParticleSystem[] NewCardFXHere=NewCardFX3.GetComponentsInChildren<ParticleSystem>();
+				ParticleSystem[] NewCardFXHere=NewCardFX3.GetComponentsInChildren<ParticleSystem>(true);
 				var newCardFXParticleMain=NewCardFXHere[0].main;
 				newCardFXParticleMain.startColor=thisCardsColor;
 				var newCardFXParticleMain2=NewCardFXHere[1].main;
@@ -773,7 +773,7 @@ public class Shop : MonoBehaviour
 			}
 			if (i==4)
 			{
-				ParticleSystem[] NewCardFXHere=NewCardFX4.GetComponentsInChildren<ParticleSystem>();
+				ParticleSystem[] NewCardFXHere=NewCardFX4.GetComponentsInChildren<ParticleSystem>(true);
 				var newCardFXParticleMain=NewCardFXHere[0].main;
 				newCardFXParticleMain.startColor=thisCardsColor;
 				var newCardFXParticleMain2=NewCardFXHere[1].main;
@@ -783,7 +783,7 @@ public class Shop : MonoBehaviour
 			}
 			if (i==5)
 			{
-				ParticleSystem[] NewCardFXHere=NewCardFX5.GetComponentsInChildren<ParticleSystem>();
+				ParticleSystem[] NewCardFXHere=NewCardFX5.GetComponentsInChildren<ParticleSystem>(true);
 				var newCardFXParticleMain=NewCardFXHere[0].main;
 				newCardFXParticleMain.startColor=thisCardsColor;
 				var newCardFXParticleMain2=NewCardFXHere[1].main;
@@ -793,7 +793,7 @@ public class Shop : MonoBehaviour
 			}
 			if (i==6)
 			{
-				ParticleSystem[] NewCardFXHere=NewCardFX6.GetComponentsInChildren<ParticleSystem>();
+				ParticleSystem[] NewCardFXHere=NewCardFX6.GetComponentsInChildren<ParticleSystem>(true);
 				var newCardFXParticleMain=NewCardFXHere[0].main;
 				newCardFXParticleMain.startColor=thisCardsColor;
 				var newCardFXParticleMain2=NewCardFXHere[1].main;
@@ -1819,7 +1819,7 @@ public class Shop : MonoBehaviour
 			newImage[5].sprite=Resources.Load<Sprite>("Images/"+backofcardname);	
 			if (i==1)
 			{
-				ParticleSystem[] NewCardFXHere=NewCardFX1.GetComponentsInChildren<ParticleSystem>();
+				ParticleSystem[] NewCardFXHere=NewCardFX1.GetComponentsInChildren<ParticleSystem>(true);
 				var newCardFXParticleMain=NewCardFXHere[0].main;
 				newCardFXParticleMain.startColor=thisCardsColor;
 				var newCardFXParticleMain2=NewCardFXHere[1].main;
@@ -1829,7 +1829,7 @@ public class Shop : MonoBehaviour
 			}
 			if (i==2)
 			{
-				ParticleSystem[] NewCardFXHere=NewCardFX2.GetComponentsInChildren<ParticleSystem>();
+				ParticleSystem[] NewCardFXHere=NewCardFX2.GetComponentsInChildren<ParticleSystem>(true);
 				var newCardFXParticleMain=NewCardFXHere[0].main;
 				newCardFXParticleMain.startColor=thisCardsColor;
 				var newCardFXParticleMain2=NewCardFXHere[1].main;
@@ -1839,7 +1839,7 @@ public class Shop : MonoBehaviour
 			}
 			if (i==3)
 			{
-				ParticleSystem[] NewCardFXHere=NewCardFX3.GetComponentsInChildren<ParticleSystem>();
+				ParticleSystem[] NewCardFXHere=NewCardFX3.GetComponentsInChildren<ParticleSystem>(true);
 				var newCardFXParticleMain=NewCardFXHere[0].main;
 				newCardFXParticleMain.startColor=thisCardsColor;
 				var newCardFXParticleMain2=NewCardFXHere[1].main;
@@ -1849,7 +1849,7 @@ public class Shop : MonoBehaviour
 			}
 			if (i==4)
 			{
-				ParticleSystem[] NewCardFXHere=NewCardFX4.GetComponentsInChildren<ParticleSystem>();
+				ParticleSystem[] NewCardFXHere=NewCardFX4.GetComponentsInChildren<ParticleSystem>(true);
 				var newCardFXParticleMain=NewCardFXHere[0].main;
 				newCardFXParticleMain.startColor=thisCardsColor;
 				var newCardFXParticleMain2=NewCardFXHere[1].main;
@@ -1859,7 +1859,7 @@ public class Shop : MonoBehaviour
 			}
 			if (i==5)
 			{
-				ParticleSystem[] NewCardFXHere=NewCardFX5.GetComponentsInChildren<ParticleSystem>();
+				ParticleSystem[] NewCardFXHere=NewCardFX5.GetComponentsInChildren<ParticleSystem>(true);
 				var newCardFXParticleMain=NewCardFXHere[0].main;
 				newCardFXParticleMain.startColor=thisCardsColor;
 				var newCardFXParticleMain2=NewCardFXHere[1].main;
@@ -1869,7 +1869,7 @@ public class Shop : MonoBehaviour
 			}
 			if (i==6)
 			{
-				ParticleSystem[] NewCardFXHere=NewCardFX6.GetComponentsInChildren<ParticleSystem>();
+				ParticleSystem[] NewCardFXHere=NewCardFX6.GetComponentsInChildren<ParticleSystem>(true);
 				var newCardFXParticleMain=NewCardFXHere[0].main;
 				newCardFXParticleMain.startColor=thisCardsColor;
 				var newCardFXParticleMain2=NewCardFXHere[1].main;

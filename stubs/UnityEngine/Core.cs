@@ -123,24 +123,26 @@ namespace UnityEngine
             return all.Length > 0 ? all[0] : default;
         }
 
-        public T[] GetComponentsInChildren<T>()
+        public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
+
+        public T[] GetComponentsInChildren<T>(bool includeInactive)
         {
             Engine.Populate(this);
             var list = new List<T>();
-            Collect(this, list);
+            Collect(this, list, includeInactive);
             return list.ToArray();
         }
 
-        static void Collect<T>(GameObject node, List<T> list)
+        static void Collect<T>(GameObject node, List<T> list, bool includeInactive)
         {
-            if (!node.activeInHierarchy && !node.isAsset) return;
+            if (!includeInactive && !node.activeInHierarchy && !node.isAsset) return;
             bool any = false;
             foreach (Component c in node.components)
                 if (c is T t) { list.Add(t); any = true; }
             if (!any && node.autoAdd && Engine.CanAdd(typeof(T)))
                 list.Add((T)(object)Engine.Add(node, typeof(T)));
             foreach (Transform child in node.transform.children.ToArray())
-                Collect(child.gameObject, list);
+                Collect(child.gameObject, list, includeInactive);
         }
     }
 
@@ -158,6 +160,7 @@ namespace UnityEngine
         public T[] GetComponents<T>() => go.GetComponents<T>();
         public T GetComponentInChildren<T>() => go.GetComponentInChildren<T>();
         public T[] GetComponentsInChildren<T>() => go.GetComponentsInChildren<T>();
+        public T[] GetComponentsInChildren<T>(bool includeInactive) => go.GetComponentsInChildren<T>(includeInactive);
     }
 
     public class Transform : Component, IEnumerable
