@@ -13,7 +13,7 @@ using UnityEngine.UI;
 public static class Program
 {
 	public const string Help = "commands: type <object> [text] | click <object> [Script] | call <Script> <method> [arg] | "
-		+ "drag <object> <target> | key <KeyCode> | wait <seconds> | show | quit   (quote names with spaces: \"Main Camera\")";
+		+ "drag <object> <target> | hover [object] | key <KeyCode> | wait <seconds> | show | quit   (quote names with spaces: \"Main Camera\")";
 
 	public static void Main(string[] args)
 	{
@@ -63,6 +63,9 @@ public static class Program
 				break;
 			case "drag":
 				Engine.Drag(GameObject.Find(Arg(1)), GameObject.Find(Arg(2)));
+				break;
+			case "hover":
+				Engine.Hover(words.Count > 1 ? GameObject.Find(Arg(1)) : null);
 				break;
 			case "key":
 				Engine.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), Arg(1)));
@@ -129,6 +132,9 @@ public static class Program
 				if (text.enabled && !string.IsNullOrEmpty(text.text)) {
 					screen.Append(indent + go.name + ": " + text.text.Replace("\n", " / ") + "\n");
 				}
+			}
+			if (go.transform.localScale.x != 1f || go.transform.localScale.y != 1f) {
+				screen.Append(indent + go.name + " (scale): " + go.transform.localScale.x.ToString("0.##", CultureInfo.InvariantCulture) + "\n");
 			}
 			foreach (Image image in go.GetComponents<Image>()) {
 				if (image.enabled && image.sprite != null) {

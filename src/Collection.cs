@@ -169,7 +169,7 @@ public class Collection : MonoBehaviour {
 			// Same progress-bar rule as after an upgrade: 115 * owned / needed, capped at 115.
 			// With 5 needed and 2 owned, the width is 46. This relies on cardlevelcalc just above
 			// having set cardsneeded for card q.
-			float newwidth = 115f/cardsneeded*(float)cardcount;
+			float newwidth = cardsneeded == 0 ? 0f : 115f/cardsneeded*(float)cardcount;
 			if (newwidth >= 115f)
 			{
 				newwidth = 115f;
@@ -2109,10 +2109,9 @@ public class Collection : MonoBehaviour {
 
 		// The bar width is the fraction of copies owned, scaled to 115 units. With 10 needed and 4
 		// owned, the width is 46. With 12 owned it would be 138, which is clamped to 115. Here
-		// cardsneeded is already the value for the new level. At level 10 cardsneeded is 0, so
-		// 115f/0 gives positive infinity in float arithmetic, and any positive count clamps to
-		// full width.
-		float newwidth = 115f/cardsneeded*(float)cardcount;
+		// cardsneeded is already the value for the new level. At level 10 cardsneeded is 0, and
+		// the bar stays empty.
+		float newwidth = cardsneeded == 0 ? 0f : 115f/cardsneeded*(float)cardcount;
 		if (newwidth >= 115f)
 		{
 			newwidth = 115f;

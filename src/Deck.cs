@@ -709,9 +709,8 @@ public class Deck : MonoBehaviour {
 				if (MainCamera.GetComponent<ToggleFilters> ().filterUpgrades == true) 
 				{
 					// With the upgrade filter on, only cards with enough copies for their next
-					// level are kept. At level 10 or above the need is 0, so any owned card
-					// passes.
-					if (gettingCard >= cardsneeded) 
+					// level are kept. At level 10 or above the need is 0, and no card passes.
+					if (cardsneeded > 0 && gettingCard >= cardsneeded) 
 					{
 						// An empty rarity filter admits every rarity. Otherwise the rarity must
 						// match exactly.

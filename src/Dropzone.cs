@@ -252,6 +252,10 @@ public class DropZone : MonoBehaviour, IDropHandler, IPointerEnterHandler, IPoin
         movetext[1].text = num;
         moveimage[2].sprite = image;
         moveimage[0].color = color;
+
+        // The deck slots in the library swap too, since the deck save sends them.
+        GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["deck" + slot] = Swaptexts[1].text;
+        GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[findback] = num;
     }
 
 }

@@ -139,15 +139,37 @@ namespace UnityEngine
             if (clickTarget == press) Execute<IPointerClickHandler>(press, h => h.OnPointerClick(ev));
         }
 
-        /// <summary>A drag of one object onto another: OnBeginDrag, OnDrag, OnDrop on the target, OnEndDrag.</summary>
+        /// <summary>A drag of one object onto another: the pointer goes down on the dragged object's
+        /// position (OnBeginDrag), moves to the target's (OnDrag, then one frame), and is released there
+        /// (OnDrop on the target, OnEndDrag). As in Unity, an object with no enabled drag handler is
+        /// not dragged and nothing is dropped.</summary>
         public static void Drag(GameObject from, GameObject to)
         {
-            GameObject dragged = HandlerObject<IDragHandler>(from) ?? HandlerObject<IBeginDragHandler>(from) ?? from;
+            GameObject dragged = HandlerObject<IDragHandler>(from);
+            if (dragged == null) return;
+            MousePosition = dragged.transform.position;
             var ev = new PointerEventData { position = MousePosition, pointerDrag = dragged, pointerPress = dragged };
             Execute<IBeginDragHandler>(dragged, h => h.OnBeginDrag(ev));
+            if (to != null) MousePosition = to.transform.position;
+            ev.position = MousePosition;
             Execute<IDragHandler>(dragged, h => h.OnDrag(ev));
+            Step();
             if (to != null) Execute<IDropHandler>(HandlerObject<IDropHandler>(to), h => h.OnDrop(ev));
             Execute<IEndDragHandler>(dragged, h => h.OnEndDrag(ev));
+        }
+
+        static GameObject hovered;
+
+        /// <summary>The pointer moves onto an object (null: off every object): OnPointerExit on the
+        /// one it leaves, OnPointerEnter on the one it enters.</summary>
+        public static void Hover(GameObject go)
+        {
+            if (go == hovered) return;
+            GameObject left = hovered;
+            hovered = go;
+            var ev = new PointerEventData { position = MousePosition };
+            Execute<IPointerExitHandler>(HandlerObject<IPointerExitHandler>(left), h => h.OnPointerExit(ev));
+            Execute<IPointerEnterHandler>(HandlerObject<IPointerEnterHandler>(go), h => h.OnPointerEnter(ev));
         }
 
         /// <summary>Input.GetKeyDown(key) is true during the next frame.</summary>
@@ -186,6 +208,7 @@ namespace UnityEngine
             Advertisement.initialized = false;
             Exceptions.Clear();
             MousePosition = Vector3.zero;
+            hovered = null;
             mouseDown.Clear();
             keysDown.Clear();
             Resources.cache.Clear();

@@ -1,0 +1,187 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class CollectionDeckTests : GameTest
+{
+	const string Rex = "rex@example.com";
+
+	static string Lib(string key) => GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[key];
+
+	static string[] List() => GameObject.Find("HorLayoutHand").transform.Cast<Transform>().Select(t => t.gameObject.name).ToArray();
+
+	static string[] Texts(string name) => GameObject.Find(name).GetComponentsInChildren<Text>().Select(t => t.text).ToArray();
+
+	string Collection()
+	{
+		LogIn(Rex, "roar123");
+		return Do("call MainMenu collection");
+	}
+
+	string DeckScene(string email = Rex, string password = "roar123")
+	{
+		LogIn(email, password);
+		return Do("call MainMenu deck");
+	}
+
+	[Fact]
+	public void CollectionShowsOwnedCountsAndLevelsOverItsPagesAndPreviewsOtherLevels()
+	{
+		string screen = Collection();
+		Assert.Contains("[Canvas_Cards_1]", screen);
+		// card 1: level 2, 4 owned of the 4 needed, so its upgrade marker shows.
+		Assert.Equal(new[] { "Level 2", "Lumoraptor", "4", "/", "4", "1", "UPGRADE", "1" }, Texts("card1"));
+		Assert.True(GameObject.Find("Button1").GetComponent<Button>().interactable);
+		Assert.False(GameObject.Find("Button3").GetComponent<Button>().interactable);
+		Assert.Equal(new[] { "Level 1", "Drakodon", "0", "/", "2" }, Texts("card79").Take(5));
+
+		// card 3 is level 3 with base stats 67, 92, 0, 1866, 54: shown as base / 10 x level.
+		screen = Do("click card3");
+		Assert.Contains("[Canvas_Card_Details]", screen);
+		Assert.Equal(new[] { "Level 3", "Ruvomimus", "Height", "20.10", "Length", "27.60", "Wingspan", "0.00", "Weight", "560", "Speed", "16", "3" },
+			Texts("CardInspect"));
+		Do("click leveldown");
+		Do("click leveldown");
+		Assert.Equal("Level 1", Texts("CardInspect")[0]);
+		Assert.Equal("6.70", Texts("CardInspect")[3]);
+		Assert.False(GameObject.Find("leveldown").GetComponent<Button>().interactable);
+		Do("click leveldown");
+		Assert.Equal("Level 1", Texts("CardInspect")[0]);
+		for (int level = 2; level <= 11; level++) {
+			Do("click levelup");
+		}
+		Assert.Equal(new[] { "Level 10", "Ruvomimus", "Height", "67.00", "Length", "92.00", "Wingspan", "0.00", "Weight", "1,866", "Speed", "54", "3" },
+			Texts("CardInspect"));
+		Assert.False(GameObject.Find("levelup").GetComponent<Button>().interactable);
+		Assert.Equal("3", Lib("level3"));
+		Do("click CloseInspect");
+
+		for (int page = 2; page <= 8; page++) {
+			screen = Do("call Collection PageUP");
+		}
+		Assert.Contains("[Canvas_Cards_8]", screen);
+		Assert.DoesNotContain("[Canvas_Cards_1]", screen);
+		Assert.False(GameObject.Find("pageUP").GetComponent<Button>().interactable);
+	}
+
+	[Fact]
+	public void UpgradeSpendsTheCopiesNeededAndRaisesTheLevelOnTheServer()
+	{
+		Collection();
+		string screen = Do("click Button1");
+		Assert.Contains("[Canvas_Card_Upgrade]", screen);
+		Assert.Equal("Level 2", Texts("CardUpgrade")[0]);
+		Do("click UpgradeTheCard");
+		screen = Do("wait 6");
+		Assert.DoesNotContain("[Canvas_Card_Upgrade]", screen);
+		// needwhite2 is 4: 4 - 4 + 1 copies left, and level 3 needs 10.
+		Assert.Equal(new[] { "Level 3", "Lumoraptor", "1", "/", "10" }, Texts("card1").Take(5));
+		Assert.False(GameObject.Find("Button1").GetComponent<Button>().isActiveAndEnabled);
+		Assert.Equal(3, Account(Rex).CardLevel[1]);
+		Assert.Equal(1, Account(Rex).Count[1]);
+	}
+
+	[Theory]
+	[InlineData(2, 3)]   // level 2 needs 4 copies
+	[InlineData(10, 50)] // level 10 is the top
+	public void CardsThatCannotBeUpgradedHaveNoUpgradeButton(int level, int copies)
+	{
+		Account(Rex).CardLevel[1] = level;
+		Account(Rex).Count[1] = copies;
+		Collection();
+		Assert.Equal("Level " + level, Texts("card1")[0]);
+		Assert.False(GameObject.Find("Button1").GetComponent<Image>().enabled);
+		string screen = Do("click Button1");
+		Assert.DoesNotContain("[Canvas_Card_Upgrade]", screen);
+		Assert.Equal(level, Account(Rex).CardLevel[1]);
+	}
+
+	[Fact]
+	public void ServerRefusesAnUpgradeAtLevelTenOrWithoutTheCopies()
+	{
+		Account(Rex).CardLevel[1] = 10;
+		Account(Rex).Count[2] = 1;
+		Assert.Equal("alreadylevelten", server.Handle("unityttdinoupgradecard.php", new System.Collections.Generic.Dictionary<string, string> { ["ID"] = "101", ["CardNumber"] = "1" }));
+		Assert.Equal("fail", server.Handle("unityttdinoupgradecard.php", new System.Collections.Generic.Dictionary<string, string> { ["ID"] = "101", ["CardNumber"] = "2" }));
+		Assert.Equal(1, Account(Rex).CardLevel[2]);
+	}
+
+	[Fact]
+	public void DeckIsBuiltFromTheListSavedOnLeavingAndBackAtTheNextLogin()
+	{
+		string screen = DeckScene();
+		Assert.Contains("dino31", screen);
+		Assert.Equal(new[] { "Level 2", "1", "1" }, Texts("deck1"));
+
+		// A card from the list into slot 2; card 2 goes back to the list.
+		Do("drag dino31 deck2");
+		Assert.Equal(new[] { "Level 1", "31", "2" }, Texts("deck2"));
+		Assert.Equal("blank", Lib("card2inuse"));
+		Assert.False(GameObject.Find("dino31").GetComponent<ScrollRect>().vertical);
+		// Slots 1 and 3 swap.
+		Do("drag deck1 deck3");
+		Assert.Equal(new[] { "Level 3", "3", "1" }, Texts("deck1"));
+		Assert.Equal(new[] { "Level 2", "1", "3" }, Texts("deck3"));
+
+		screen = Do("call SlideMenuToggle mainmenu");
+		Assert.Contains("scene: Main", screen);
+		Assert.Equal(new[] { 3, 31, 1, 4 }, Account(Rex).Deck.Take(4));
+
+		Restart();
+		DeckScene();
+		Assert.Equal(new[] { "Level 3", "3", "1" }, Texts("deck1"));
+		Assert.Equal(new[] { "Level 1", "31", "2" }, Texts("deck2"));
+	}
+
+	[Fact]
+	public void FiltersKeepARarityOrTheUpgradableCardsAndSortByAStat()
+	{
+		Account(Rex).CardLevel[2] = 10;
+		DeckScene();
+		Do("call ToggleFilters Green");
+		Do("call ToggleFilters Height");
+		string[] list = List();
+		Assert.Equal(Enumerable.Range(1, 79).Where(n => Lib("card" + n) != "0" && Lib("card" + n + "cardrarity") == "green").Count(), list.Length);
+		Assert.All(list, name => Assert.Equal("green", Lib("card" + int.Parse(name.Substring(4)) + "cardrarity")));
+		double[] heights = list.Select(name => double.Parse(Lib("card" + int.Parse(name.Substring(4)) + "cardstat1")) * int.Parse(Lib("level" + int.Parse(name.Substring(4))))).ToArray();
+		Assert.Equal(heights.OrderByDescending(h => h), heights);
+
+		Do("call ToggleFilters Green");
+		Do("call ToggleFilters Upgrades");
+		list = List();
+		Assert.Contains("dino01", list);    // level 2: 4 of 4
+		Assert.DoesNotContain("dino03", list); // level 3: 4 of 10
+		Assert.DoesNotContain("dino02", list); // level 10
+	}
+
+	[Fact]
+	public void InspectingASlotOrAListCardShowsItsDetails()
+	{
+		DeckScene();
+		string screen = Do("click deck3");
+		Assert.Contains("[Canvas_Card_Details]", screen);
+		Assert.Equal("Ruvomimus", Texts("CardInspect")[1]);
+		Do("click CloseInspect");
+		screen = Do("click dino31");
+		Assert.Contains("[Canvas_Card_Details]", screen);
+		Assert.Equal("31", Texts("CardInspect")[12]);
+	}
+
+	[Fact]
+	public void AClearedDeckCannotBeLeftWithFewerThanSixCards()
+	{
+		DeckScene();
+		Do("call Deck clearDeck");
+		Assert.Equal(new[] { "", "0", "1" }, Texts("deck1"));
+		Do("drag dino01 deck1");
+		Do("drag dino02 deck2");
+		string screen = Do("call SlideMenuToggle collection");
+		Assert.Contains("scene: Deck", screen);
+		Assert.Equal(new[] { 1, 2, 0 }, Account(Rex).Deck.Take(3));
+		foreach (int card in new[] { 3, 4, 5, 6 }) {
+			Do("drag dino0" + card + " deck" + card);
+		}
+		Assert.Contains("scene: Collection", Do("call SlideMenuToggle collection"));
+	}
+}
