@@ -92,5 +92,8 @@ public class TheLibrary : MonoBehaviour {
 		// The practice matches read "0" as no card chosen yet, and reset both to "0" at the end.
 		strings["p1cselected"] = "0";
 		strings["p2cselected"] = "0";
+		// Draggable (the Test scene's inventory) reads an item's value ("0": nothing to drag) and type.
+		strings["Sworditemvalue"] = "1";
+		strings["Swordtype"] = "Sword";
 	}
 }

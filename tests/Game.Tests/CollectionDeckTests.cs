@@ -184,4 +184,80 @@ public class CollectionDeckTests : GameTest
 		}
 		Assert.Contains("scene: Collection", Do("call SlideMenuToggle collection"));
 	}
+
+	[Fact]
+	public void NewPlayerTutorialUpgradesCardThirtyThenEndsOnTheDeckScreen()
+	{
+		GameServerStandIn.Player newbie = Account("newbie@example.com");
+		newbie.JustRegistered = 4;
+		newbie.Count[30] = 3;
+		newbie.Deck = new[] { 1, 2, 30, 3, 4, 31 }.Concat(new int[24]).ToArray();
+		LogIn("newbie@example.com", "hatch789");
+		Assert.Contains("[Canvas_Tutorial1]", Do("call MainMenu collection"));
+		for (int stage = 2; stage <= 6; stage++) {
+			Do("call Collection tutorial");
+		}
+		Assert.Contains("[Canvas_Card_Upgrade]", Do("show"));
+		Assert.Equal("30", Texts("CardUpgrade")[12]);
+		Do("call Collection tutorial");
+		string screen = Do("wait 6");
+		Assert.Contains("[Canvas_Tutorial7]", screen);
+		Assert.DoesNotContain("[Canvas_Card_Upgrade]", screen);
+		Assert.Equal("5", Lib("justregistered"));
+		// The server took the copies the client credited at step 4 (needwhite1) and the upgrade.
+		Assert.Equal(5, newbie.JustRegistered);
+		Assert.Equal(2, newbie.CardLevel[30]);
+		Assert.Equal(3 + 2 - 2 + 1, newbie.Count[30]);
+
+		newbie.JustRegistered = 6;
+		Restart();
+		DeckScene("newbie@example.com", "hatch789");
+		Assert.Contains("[Canvas_Tutorial1]", Do("show"));
+		for (int stage = 2; stage <= 7; stage++) {
+			Do("call Deck tutorial");
+		}
+		Assert.Contains("[Canvas_Tutorial7]", Do("show"));
+		screen = Do("call Deck tutorial");
+		Assert.DoesNotContain("[Canvas_Tutorial7]", screen);
+		Assert.Equal("0", Lib("justregistered"));
+		Assert.Equal(0, newbie.JustRegistered);
+	}
+
+	[Fact]
+	public void RepeatTutorialUpgradesOnlyOnScreenAndEndsOnTheDeckScreen()
+	{
+		Account(Rex).JustRegistered = 12;
+		Assert.Contains("[Canvas_Tutorial1]", Collection());
+		for (int stage = 2; stage <= 7; stage++) {
+			Do("call Collection tutorial");
+		}
+		Assert.Contains("[Canvas_Tutorial7]", Do("wait 6"));
+		Assert.Equal("13", Lib("justregistered"));
+		Assert.Equal("Level 2", Texts("card30")[0]);
+		Assert.Equal(1, Account(Rex).CardLevel[30]);
+
+		Assert.Contains("[Canvas_Tutorial1]", Do("call SlideMenuToggle deck"));
+		for (int stage = 2; stage <= 8; stage++) {
+			Do("call Deck tutorial");
+		}
+		Assert.Equal("0", Lib("justregistered"));
+		Assert.Equal(0, Account(Rex).JustRegistered);
+	}
+
+	[Fact]
+	public void TestSceneDragsAnItemOntoItsSlotAndTheBattleLogButtonGrowsUnderThePointer()
+	{
+		LogIn(Rex, "roar123");
+		Assert.Contains("scene: Test", Do("call MainMenu test"));
+		Engine.MousePosition = new Vector3(300, 200, 0);
+		Do("call Draggable Dragging");
+		Assert.Equal(300f, GameObject.Find("Sword").transform.position.x);
+		Assert.Equal(new Color32(111, 249, 0, 255), (Color32)GameObject.Find("Weapon").GetComponent<Image>().color);
+		Do("call Draggable EndDrag");
+		Assert.Equal(0f, GameObject.Find("Sword").transform.position.x);
+		Assert.Equal(Color.white, GameObject.Find("Weapon").GetComponent<Image>().color);
+
+		Assert.Contains("BattleLogButton (scale): 1.1", Do("hover BattleLogButton"));
+		Assert.DoesNotContain("BattleLogButton (scale)", Do("hover"));
+	}
 }
