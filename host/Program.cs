@@ -134,9 +134,23 @@ public static class Program
 				if (image.enabled && image.sprite != null) {
 					screen.Append(indent + go.name + " (sprite): " + image.sprite.name + "\n");
 				}
+				else if (image.enabled && go.GetComponents<Text>().Length == 0 && ColourName(image.color) is string colour) {
+					screen.Append(indent + go.name + " (colour): " + colour + "\n");
+				}
 			}
 		}
 		return screen.ToString().TrimEnd('\n');
+	}
+
+	/// <summary>The name the game's store gives a colour (e.g. a score pip's "orange"); null for white.</summary>
+	static string ColourName(Color colour)
+	{
+		GameObject library = Engine.Objects().FirstOrDefault(go => go.name == "Main Library");
+		TheLibrary store = library == null ? null : library.GetComponents<TheLibrary>().FirstOrDefault();
+		if (store == null || colour.Equals(Color.white)) {
+			return null;
+		}
+		return store.colors.FirstOrDefault(c => c.Value.Equals(colour)).Key;
 	}
 
 	static bool Hidden(GameObject go)
