@@ -14,7 +14,8 @@ public static partial class Scenes
 		};
 		Engine.Scenes["battlepracticeai"] = () => {
 			PracticeBattle<CardButtonSelectPracticeAI>();
-			Canvases(false, "Canvas_TutorialCompare", "Canvas_TutorialOpponentsTurn");
+			Canvas("Canvas_TutorialCompare", false);
+			Obj("TutorialOpponentsTurnText", Canvas("Canvas_TutorialOpponentsTurn", false));
 			Obj("TutorialSelectText", Canvas("Canvas_TutorialSelect", false));
 			Obj("TutorialPlayersTurnText", Canvas("Canvas_TutorialPlayersTurn", false));
 			Obj("TutorialScoringText", Canvas("Canvas_TutorialScoring", false));

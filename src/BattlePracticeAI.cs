@@ -412,9 +412,6 @@ public class BattlePracticeAI : MonoBehaviour
                         string cardrarity = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[ctw];
 
 
-                        // The level is keyed by deck slot ("level"+slot number), not by card
-                        // number. Two copies of a card in different slots can have different
-                        // levels.
                         string lvl = "level" + cardnumber;
                         string cardLevel = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[lvl];
 
@@ -1600,8 +1597,7 @@ public class BattlePracticeAI : MonoBehaviour
         Player2Score = 0;
         updateScore();
 
-        // Index 0 is unused. Each array has 28 entries, so turns 1..27 can be looked up, plus the
-        // look-ahead at `turn + 1` in `oneStatComparisson`.
+        // Index 0 is unused. Each array has 28 entries, so turns 1..27 can be looked up.
         int[] player1turn = { 0, 1, 2, 1, 2, 1, 2, 1, 2, 1, 2, 1, 2, 1, 2, 1, 2, 1, 2, 1, 2, 1, 2, 1, 2, 1, 2, 1 };
         int[] player2turn = { 0, 2, 1, 2, 1, 2, 1, 2, 1, 2, 1, 2, 1, 2, 1, 2, 1, 2, 1, 2, 1, 2, 1, 2, 1, 2, 1, 2 };
 
@@ -1724,9 +1720,7 @@ public class BattlePracticeAI : MonoBehaviour
             string cardrarity = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[ctw];
 
 
-            // Level by deck slot (`cardnumber`), while every card-data key uses the card number
-            // (`cardvalue`).
-            string lvl = "level" + cardnumber;
+            string lvl = "level" + cardvalue;
             string cardLevel = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[lvl];
 
 
@@ -2266,9 +2260,7 @@ public class BattlePracticeAI : MonoBehaviour
             Canvas canvas = Canvas.GetComponent<Canvas>();
             canvas.enabled = true;
 
-            // Writes to the select tutorial's text object, not one under the opponent's-turn
-            // canvas.
-            GameObject Text = GameObject.Find("TutorialSelectText");
+            GameObject Text = GameObject.Find("TutorialOpponentsTurnText");
             Text text = Text.GetComponent<Text>();
             text.text = "During your opponent's turn you have to wait for them to select a stat.\n" +
                                     "Don't worry though, if they take too long to decide the game will pick 1 at random for them.";
@@ -2935,9 +2927,6 @@ public class BattlePracticeAI : MonoBehaviour
         CardCompareTabletexts[14].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
         CardCompareTabletexts[14].fontStyle = FontStyle.Normal;
 
-        // Reads the order one turn ahead. The array bound is what limits a match to 27 turns.
-        int nextturnnumber = turn + 1;
-        int nextturncontrol = playerorder[nextturnnumber];
 
        
 

@@ -1151,7 +1151,7 @@ public class BattlePracticeAInoTutorial : MonoBehaviour
 			string player1cardrarity = "card" + player1cardnumber + "cardrarity";
 			string player1cardraritycolour = GameObject.Find ("Main Library").GetComponent<TheLibrary> ().strings [player1cardrarity];
 			
-			string player1cardlevel = "level" + player1cardindeck;
+			string player1cardlevel = "level" + player1cardnumber;
 			string player1cardleveldisplay = GameObject.Find ("Main Library").GetComponent<TheLibrary> ().strings [player1cardlevel];
 			
 			string player1cardactive = "card" + player1cardnumber + "cardactive";
@@ -1986,8 +1986,6 @@ public class BattlePracticeAInoTutorial : MonoBehaviour
 		CardCompareTabletexts[14].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 		CardCompareTabletexts[14].fontStyle = FontStyle.Normal;
 		
-		int nextturnnumber = turn + 1;
-		int nextturncontrol = playerorder [nextturnnumber];
 		if (Player1Score == 14) {
 			GameOver();
 		} else if (Player2Score == 14) {
