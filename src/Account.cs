@@ -177,7 +177,13 @@ public class Account : MonoBehaviour {
 			Text newText = newTextObj.GetComponent<Text>();
 			newText.text = string.Format("{0:n0}",GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["coinsowned"]);
 		
-			string refercollectedid = "refercollected" + referralbuttonnumber + ":";
+			// The collected flags are kept by list position, so find the position of this referral id.
+			string refercollectedid = "";
+			for (int lv = 1; lv <= Int32.Parse(GameObject.Find("Main Library").GetComponent<TheLibrary>().referralDict["referralcount"]); lv++) {
+				if (GameObject.Find("Main Library").GetComponent<TheLibrary>().referralDict["referralid" + lv + ":"] == referralbuttonnumber) {
+					refercollectedid = "refercollected" + lv + ":";
+				}
+			}
 				
 
 			GameObject.Find("Main Library").GetComponent<TheLibrary>().referralDict[refercollectedid] = "1";

@@ -10,7 +10,7 @@ public class AccountReferralButton : MonoBehaviour, IPointerClickHandler, IPoint
 		Debug.Log("referral button clicked");
 		Text[] textDisplays = (Text[])gameObject.GetComponentsInChildren<Text>();
 
-		string referralid = textDisplays[1].text;
+		string referralid = textDisplays[2].text;
 		GameObject.Find("Main Camera").GetComponent<Account>().referralbuttonnumber = referralid;
 		GameObject.Find("Main Camera").GetComponent<Account>().ClaimForReferral();
 

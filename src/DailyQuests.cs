@@ -12,8 +12,8 @@ public class DailyQuests : MonoBehaviour
 {
 
     /// <summary>
-    /// Set once any reward is shown. After that, any click reloads the scene, which cuts the
-    /// 12-second wait and rebuilds the quests.
+    /// Set while a reward is shown. Then any click reloads the scene, which cuts the 12-second
+    /// wait and rebuilds the quests.
     /// </summary>
     bool animation;
 
@@ -48,6 +48,7 @@ public class DailyQuests : MonoBehaviour
         GameObject Canvas_CardCompareFinalResult = GameObject.Find("Canvas_CardCompareFinalResult");
         Canvas canvas = Canvas_CardCompareFinalResult.GetComponent<Canvas>();
         canvas.enabled = false;
+        animation = false;
 
         int rankedPlayed = int.Parse(GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["rankedplayedtoday"]);
         int unrankedPlayed = int.Parse(GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["unrankedplayedtoday"]);

@@ -35,6 +35,7 @@ public class DailyPlay : MonoBehaviour
         // GameObject.Find skips inactive objects, so CardFX must be found while it is still active
         // and cached before it is hidden.
         NewCardFX = GameObject.Find("CardFX");
+        particles = NewCardFX.GetComponentsInChildren<ParticleSystem>();
         NewCardFX.SetActive(false);
         updateButtons();
 
@@ -223,7 +224,7 @@ public class DailyPlay : MonoBehaviour
 
         Debug.Log(cardrarity);
 
-        ParticleSystem[] NewCardFXparticles = NewCardFX.GetComponentsInChildren<ParticleSystem>();
+        ParticleSystem[] NewCardFXparticles = particles;
 
         var settings1 = NewCardFXparticles[0].main;
         settings1.startColor = cardcolor;

@@ -244,15 +244,8 @@ public partial class GameServer
             }
             case "claimreferral":
             {
-                // The client sends Text[1] of the clicked referral panel (protocol 9.9), which may
-                // hold the referral's id, its position, or neither: take the named entry when one
-                // matches, otherwise the first one not yet collected.
-                string v = f["referralid"].Trim();
-                var r = p.Referrals.FirstOrDefault(x => x.Id == v);
-                if (r == null && int.TryParse(v, NumberStyles.None, CultureInfo.InvariantCulture, out int pos)
-                    && pos >= 1 && pos <= p.Referrals.Count)
-                    r = p.Referrals[pos - 1];
-                r ??= p.Referrals.FirstOrDefault(x => x.Collected == 0);
+                // The client sends the referral id from its panel (AccountReferralButton).
+                var r = p.Referrals.FirstOrDefault(x => x.Id == f["referralid"].Trim());
                 if (r == null || r.Collected != 0) return "invalid";
                 r.Collected = 1;
                 p.Coins += reward + 500;
