@@ -32,11 +32,26 @@ public static partial class Scenes
 			Obj("Main Camera").AddComponent<LoggingIn>();
 		};
 		Engine.Scenes["Main"] = () => {
-			Canvases(false, "Canvas_Battle", "Canvas_Deck", "Canvas_GiveGold", "Canvas_GiveGold2", "Canvas_Practice",
-				"Canvas_SetName", "Canvas_SkipTut", "Canvas_Upgrade");
+			Canvases(false, "Canvas_Deck", "Canvas_GiveGold", "Canvas_GiveGold2", "Canvas_Practice",
+				"Canvas_SkipTut", "Canvas_Upgrade");
+			GameObject setName = Canvas("Canvas_SetName", false);
+			Obj("Prompt", setName).AddComponent<Text>().text = "Choose your name";
+			Obj("CardGiven", GameObject.Find("Canvas_Upgrade"));
+			GameObject battle = Canvas("Canvas_Battle", false);
 			MainMenu menu = Obj("Main Camera").AddComponent<MainMenu>();
-			menu.username = Obj("Username", GameObject.Find("Canvas_SetName"));
+			menu.username = Obj("Username", setName);
 			menu.username.AddComponent<InputField>();
+			// The battle popup: practice, then the two PvP buttons that a tutorial step locks.
+			Labelled("Practice", battle, "Practice").onClick.AddListener(menu.practice);
+			Labelled("Unranked", battle, "Unranked").onClick.AddListener(menu.unranked);
+			Labelled("Ranked", battle, "Ranked").onClick.AddListener(menu.ranked);
+			// The bottom bar: MainMenuButtons hands each button's label to MainMenu.menuSelected.
+			GameObject bar = Obj("HorLayoutHand");
+			foreach (var (name, label) in new[] { ("Buttons_Collection", "Card Collection"), ("Buttons_Deck", "Deck"),
+				("Buttons_Battle", "Battle"), ("Buttons_Shop", "Shop"), ("Buttons_Account", "Account") }) {
+				Labelled(name, bar, label).gameObject.AddComponent<MainMenuButtons>();
+			}
+			SlideMenu();
 		};
 	}
 
