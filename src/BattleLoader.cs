@@ -32,7 +32,7 @@ public class BattleLoader : MonoBehaviour
     /// <summary>
     /// Scene-selection whitelist, compared against "battle" plus the server's matchtype.
     /// </summary>
-    private string[] MatchTypes = { "battleunranked", "battleranked0", "battlerankedX", "battleranked1_5", "battleranked6_10" };
+    private string[] MatchTypes = { "battleunranked", "battleaimatch", "battleranked0", "battlerankedX", "battleranked1_5", "battleranked6_10" };
     // Start is called before the first frame update
     void Start()
     {

@@ -2665,6 +2665,7 @@ public class BattleRanked : MonoBehaviour {
 
     private void GameOver(){
         //end the game by loading the main screen
+        GameWinner = Player1Score == Player2Score ? 3 : Player1Score > Player2Score ? 1 : 2;
 
         GameObject Canvas_CardCompareResult = GameObject.Find("Canvas_CardCompareResult");
         Canvas CardCompareResult = Canvas_CardCompareResult.GetComponent<Canvas>();

@@ -3248,6 +3248,7 @@ public class BattleUnranked : MonoBehaviour
     {
 
         gameoverCounter = gameoverCounter + 1;
+        GameWinner = Player1Score == Player2Score ? 3 : Player1Score > Player2Score ? 1 : 2;
         Debug.Log(gameoverCounter);
         GameObject GameObjectCardCompareFinalResult;
         Canvas CardCompareCanvas;

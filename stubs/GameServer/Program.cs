@@ -179,11 +179,14 @@ public partial class GameServer
                 // Practice against the computer (Practice.cs)
                 case "unityttdinobattleoverai.php": return BattleOverAi(f);
 
-                // Battle and queue paths (protocol 6) go here, written separately:
-                // unityttdinoqueue.php, unityttdinoaimatch.php, unityttdinofetchleaderboard.php,
-                // unityttdinobattleconnect.php, unityttdinofetchbattlelog.php,
-                // unityttdinobattleupdate.php, unityttdinobattleover.php.
-                // State they use: Player.FightId (gamedata fightid:), Player.Ladder (scores).
+                // Queue, match, battle and leaderboards (Battle.cs)
+                case "unityttdinoqueue.php": return Queue(f);
+                case "unityttdinoaimatch.php": return AiMatch(f);
+                case "unityttdinofetchleaderboard.php": return FetchLeaderboard(f);
+                case "unityttdinobattleconnect.php": return BattleConnect(f);
+                case "unityttdinofetchbattlelog.php": return FetchBattleLog(f);
+                case "unityttdinobattleupdate.php": return BattleUpdate(f);
+                case "unityttdinobattleover.php": return BattleOver(f);
 
                 default: return null;
             }

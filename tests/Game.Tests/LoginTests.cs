@@ -63,11 +63,12 @@ public class LoginTests : GameTest
 	[Fact]
 	public void PendingFightGoesToTheBattleLoader()
 	{
-		Account("rex@example.com").FightId = 7;
+		server.CreateMatch("unranked", Account("rex@example.com"), Account("tara@example.com"));
 		Do("type Email rex@example.com");
 		Do("type Password roar123");
 		Do("call Login LoginButton");
-		Assert.Equal("BattleLoader", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+		// The loader connects at once and opens the match's battle scene.
+		Assert.Equal("battleunranked", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
 	}
 
 	[Fact]
