@@ -413,7 +413,7 @@ public class BattleRanked : MonoBehaviour {
         CardSelectTimeText.text = t;
 
 
-        if (GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["p1cselected"] != "0")
+        if (GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["p" + playerNumber + "cselected"] != "0")
         {
             firstCardSelected();
         }

@@ -576,7 +576,7 @@ public class BattleUnranked : MonoBehaviour
 
 
 
-        if (GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["p1cselected"] != "0")
+        if (GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["p" + playerNumber + "cselected"] != "0")
         {
             firstCardSelected();
         }

@@ -262,6 +262,20 @@ public class VersusTests : GameTest
 		Assert.Contains("VICTORY", screen);
 	}
 
+	[Theory]
+	[InlineData("0", "3", "CardComparePlayer2Card[0]: Ruvomimus")]
+	[InlineData("3", "0", "[Canvas_CardSelect]")]
+	public void PlayerTwoComesBackToTheSelectionItReached(string fernPick, string spikePick, string shown)
+	{
+		Match m = server.CreateMatch("unranked", Account(Tara), Account(Rex));
+		m.Selected[1] = fernPick;
+		m.Selected[2] = spikePick;
+		string screen = LogIn(Rex, "roar123");
+		Assert.Contains("scene: battleunranked", screen);
+		Assert.Contains(shown, screen);
+		Assert.Empty(UnityEngine.Engine.Exceptions);
+	}
+
 	Match CurrentMatchOf(string email) => server.Matches.Values.Single(m => m.SideOf(Account(email).Id) != 0);
 
 	// ---- The server's match rules
