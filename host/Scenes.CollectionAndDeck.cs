@@ -18,7 +18,7 @@ public static partial class Scenes
 				"Canvas_Tutorial5", "Canvas_Tutorial6", "Canvas_Tutorial7");
 			GameObject camera = Obj("Main Camera");
 			Collection collection = camera.AddComponent<Collection>();
-			camera.AddComponent<SlideMenuToggle>();
+			SlideMenu();
 			collection.pageDown = SceneButton("pageDown", null, collection.PageDOWN);
 			collection.pageUP = SceneButton("pageUP", null, collection.PageUP);
 
@@ -67,7 +67,7 @@ public static partial class Scenes
 			GameObject camera = Obj("Main Camera");
 			camera.AddComponent<ToggleFilters>();
 			Deck deck = camera.AddComponent<Deck>();
-			camera.AddComponent<SlideMenuToggle>();
+			SlideMenu();
 
 			// The entries of the owned-card list are clones of this prefab: a ScrollRect (its
 			// vertical flag marks a card free) and the inspector a click opens.

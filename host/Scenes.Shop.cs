@@ -43,8 +43,7 @@ public static partial class Scenes
 			Shop shop = Obj("Main Camera").AddComponent<Shop>();
 			shop.CoinsInShop = Obj("CoinsInShop");
 			shop.GemsInShop = Obj("GemsInShop");
-			SlideMenuToggle menu = Obj("Toggle").AddComponent<SlideMenuToggle>();
-			menu.gameObject.AddComponent<Button>().onClick.AddListener(menu.toggleMenu);
+			SlideMenu();
 		};
 	}
 }
