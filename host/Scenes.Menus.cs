@@ -39,7 +39,8 @@ public static partial class Scenes
 	}
 
 	/// <summary>The slide-out menu (SlideMenuToggle): its background, the panel of links that it moves
-	/// and locks during a tutorial, and the Toggle button whose label shows the way it will move.</summary>
+	/// and locks during a tutorial, and the Toggle button whose label shows the way it will move.
+	/// Links 1 and 2 are Main Menu and Deck: the collection tutorial unlocks those two to lead on.</summary>
 	public static void SlideMenu()
 	{
 		GameObject root = Obj("SlideMenu");
@@ -48,7 +49,7 @@ public static partial class Scenes
 		GameObject panel = Obj("SlidingMenuPanel", root);
 		SlideMenuToggle slide = root.AddComponent<SlideMenuToggle>();
 		foreach (var (name, link) in new (string, UnityEngine.Events.UnityAction)[] {
-			("Main Menu", slide.mainmenu), ("Collection", slide.collection), ("Deck", slide.deck),
+			("Collection", slide.collection), ("Main Menu", slide.mainmenu), ("Deck", slide.deck),
 			("Practice", slide.practice), ("Unranked", slide.unranked), ("Ranked", slide.ranked),
 			("Daily Play", slide.dailyplay), ("Daily Quests", slide.dailyquests), ("Shop", slide.shop),
 			("Account", slide.account), ("Exit", slide.exit) }) {
