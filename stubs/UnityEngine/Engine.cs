@@ -25,8 +25,6 @@ namespace UnityEngine
         public static List<string> OpenedUrls = new List<string>();
         /// <summary>What Advertisement.IsReady returns (false unless a test sets it).</summary>
         public static bool AdReady;
-        /// <summary>What Advertisement.Show reports when an ad is ready.</summary>
-        public static ShowResult AdResult = ShowResult.Finished;
         /// <summary>Exceptions caught in messages, coroutines and events (also printed to stderr).</summary>
         public static List<Exception> Exceptions = new List<Exception>();
         /// <summary>Input.mousePosition.</summary>
@@ -204,7 +202,6 @@ namespace UnityEngine
             QuitRequested = false;
             OpenedUrls.Clear();
             AdReady = false;
-            AdResult = ShowResult.Finished;
             Advertisement.initialized = false;
             Exceptions.Clear();
             MousePosition = Vector3.zero;

@@ -238,7 +238,7 @@ namespace UnityEngine.Advertisements
         public Action<ShowResult> resultCallback { get; set; }
     }
 
-    /// <summary>No ad is ready unless Engine.AdReady is set; Show then reports Engine.AdResult at once.</summary>
+    /// <summary>No ad is ready unless Engine.AdReady is set; a ready ad is then watched to the end at once.</summary>
     public static class Advertisement
     {
         internal static bool initialized;
@@ -250,7 +250,7 @@ namespace UnityEngine.Advertisements
 
         public static void Show(string placementId, ShowOptions showOptions)
         {
-            showOptions?.resultCallback?.Invoke(Engine.AdReady ? Engine.AdResult : ShowResult.Failed);
+            showOptions?.resultCallback?.Invoke(Engine.AdReady ? ShowResult.Finished : ShowResult.Failed);
         }
     }
 }
