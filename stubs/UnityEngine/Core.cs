@@ -76,7 +76,6 @@ namespace UnityEngine
 
         public Transform transform => (Transform)components[0];
         public GameObject gameObject => this;
-        public bool activeSelf => activeFlag;
         public bool activeInHierarchy =>
             !destroyed && !isAsset && activeFlag && (transform.parentT == null || transform.parentT.gameObject.activeInHierarchy);
 
@@ -157,7 +156,6 @@ namespace UnityEngine
         internal override void SetName(string value) => go.name = value;
 
         public T GetComponent<T>() => go.GetComponent<T>();
-        public T[] GetComponents<T>() => go.GetComponents<T>();
         public T GetComponentInChildren<T>() => go.GetComponentInChildren<T>();
         public T[] GetComponentsInChildren<T>() => go.GetComponentsInChildren<T>();
         public T[] GetComponentsInChildren<T>(bool includeInactive) => go.GetComponentsInChildren<T>(includeInactive);
@@ -177,7 +175,7 @@ namespace UnityEngine
             set => localPosition = parentT == null ? value : value - parentT.position;
         }
 
-        public Transform parent { get => parentT; set => SetParent(value); }
+        public Transform parent => parentT;
 
         public void SetParent(Transform parent) => SetParent(parent, true);
 
@@ -196,7 +194,6 @@ namespace UnityEngine
             if (worldPositionStays) position = world;
         }
 
-        public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
 
         public int GetSiblingIndex() => parentT == null ? Engine.roots.IndexOf(go) : parentT.children.IndexOf(this);
@@ -243,7 +240,6 @@ namespace UnityEngine
 
         public void StopCoroutine(Coroutine routine) => Engine.StopRoutine(this, routine, null);
         public void StopCoroutine(IEnumerator routine) => Engine.StopRoutine(this, null, routine);
-        public void StopAllCoroutines() => Engine.StopRoutine(this, null, null);
     }
 
     public class YieldInstruction { }

@@ -18,27 +18,21 @@ namespace UnityEngine
         public void AddField(string fieldName, int i) => AddField(fieldName, i.ToString(System.Globalization.CultureInfo.InvariantCulture));
     }
 
-    public sealed class WWW : IDisposable
+    public sealed class WWW
     {
         static readonly HttpClient client = new HttpClient();
 
         readonly Task<(string text, string error)> request;
 
-        public WWW(string url) : this(url, null) { }
-
         public WWW(string url, WWWForm form)
         {
-            this.url = url;
             request = Send(Rebase(url), form);
             Engine.inFlight.Add(this);
         }
 
-        public string url { get; }
         public bool isDone => request.IsCompleted;
         public string text => isDone ? request.Result.text : "";
         public string error => isDone ? request.Result.error : null;
-
-        public void Dispose() { }
 
         internal void Wait() => request.Wait();
 
@@ -53,9 +47,7 @@ namespace UnityEngine
         {
             try
             {
-                HttpResponseMessage resp = form == null
-                    ? await client.GetAsync(url).ConfigureAwait(false)
-                    : await client.PostAsync(url, new FormUrlEncodedContent(form.fields)).ConfigureAwait(false);
+                HttpResponseMessage resp = await client.PostAsync(url, new FormUrlEncodedContent(form.fields)).ConfigureAwait(false);
                 string body = Encoding.UTF8.GetString(await resp.Content.ReadAsByteArrayAsync().ConfigureAwait(false));
                 int code = (int)resp.StatusCode;
                 return (body, code >= 400 ? code + " " + resp.ReasonPhrase : null);

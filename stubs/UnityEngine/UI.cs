@@ -38,9 +38,8 @@ namespace UnityEngine
     {
         internal MinMaxGradient startColor;
 
-        public bool isPlaying { get; private set; }
-        public void Play() => isPlaying = true;
-        public void Stop() => isPlaying = false;
+        public void Play() { }
+        public void Stop() { }
 
         public MainModule main => new MainModule { system = this };
 
@@ -68,7 +67,6 @@ namespace UnityEngine.Events
         internal List<UnityAction> listeners = new List<UnityAction>();
 
         public void AddListener(UnityAction call) => listeners.Add(call);
-        public void RemoveAllListeners() => listeners.Clear();
         public void Invoke()
         {
             foreach (UnityAction a in listeners.ToArray()) a();
@@ -120,10 +118,7 @@ namespace UnityEngine.UI
         }
     }
 
-    public class Toggle : Selectable
-    {
-        public bool isOn { get; set; }
-    }
+    public class Toggle : Selectable { }
 
     public class InputField : Selectable
     {
@@ -147,7 +142,6 @@ namespace UnityEngine.UI
                 }
                 return placeholderGraphic;
             }
-            set => placeholderGraphic = value;
         }
     }
 
