@@ -118,7 +118,7 @@ public static class Program
 	{
 		StringBuilder screen = new StringBuilder("scene: " + UnityEngine.SceneManagement.SceneManager.GetActiveScene().name + "\n");
 		foreach (GameObject go in Engine.Objects()) {
-			if (!go.activeInHierarchy || Hidden(go)) {
+			if (!Engine.Clickable(go)) {
 				continue;
 			}
 			string indent = go.transform.parent == null ? "" : "  ";
@@ -157,16 +157,6 @@ public static class Program
 			return null;
 		}
 		return store.colors.FirstOrDefault(c => c.Value.Equals(colour)).Key;
-	}
-
-	static bool Hidden(GameObject go)
-	{
-		for (Transform t = go.transform; t != null; t = t.parent) {
-			if (t.gameObject.GetComponents<Canvas>().Any(c => !c.enabled)) {
-				return true;
-			}
-		}
-		return false;
 	}
 
 	static List<string> Split(string line)
