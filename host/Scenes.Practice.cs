@@ -13,7 +13,7 @@ public static partial class Scenes
 			Obj("Main Camera").AddComponent<BattleLoaderAI>();
 		};
 		Engine.Scenes["battlepracticeai"] = () => {
-			PracticeBattle<CardButtonSelectPracticeAI>();
+			Battle<CardButtonSelectPracticeAI>();
 			Canvas("Canvas_TutorialCompare", false);
 			Obj("TutorialOpponentsTurnText", Canvas("Canvas_TutorialOpponentsTurn", false));
 			Obj("TutorialSelectText", Canvas("Canvas_TutorialSelect", false));
@@ -22,25 +22,9 @@ public static partial class Scenes
 			Obj("Main Camera").AddComponent<BattlePracticeAI>();
 		};
 		Engine.Scenes["battlepracticeainotutorial"] = () => {
-			PracticeBattle<CardButtonSelectPracticeAInoTutorial>();
+			Battle<CardButtonSelectPracticeAInoTutorial>();
 			Canvas("canvas_video", false);
 			Obj("Main Camera").AddComponent<BattlePracticeAInoTutorial>();
 		};
-	}
-
-	/// <summary>What both practice battle scenes share: the canvases the scripts switch on, the
-	/// three opening cards and the five stat buttons in theirs, so that a click reaches them only
-	/// while their canvas is shown.</summary>
-	static void PracticeBattle<TButton>() where TButton : MonoBehaviour
-	{
-		Canvases(false, "Canvas_CardCompare", "Canvas_CardCompareResult", "Canvas_CardCompareFinalResult");
-		GameObject select = Canvas("Canvas_CardSelect", false);
-		for (int i = 1; i <= 3; i++) {
-			Obj("CardSelect" + i, select).AddComponent<BattleSelectCard>();
-		}
-		GameObject buttons = Canvas("Canvas_PlayerButtons", false);
-		foreach (string stat in new[] { "Height", "Length", "Wingspan", "Weight", "Speed" }) {
-			Obj("Button" + stat + "p1", buttons).AddComponent<TButton>();
-		}
 	}
 }

@@ -32,10 +32,12 @@ public static partial class Scenes
 		};
 		Engine.Scenes["battleunranked"] = () => {
 			Battle<CardButtonSelect>();
+			Canvas("canvas_video", false);
 			Obj("Main Camera").AddComponent<BattleUnranked>();
 		};
 		Engine.Scenes["battleranked"] = () => {
 			Battle<CardButtonSelectRanked>();
+			Canvas("canvas_video", false);
 			Obj("Main Camera").AddComponent<BattleRanked>();
 		};
 	}
@@ -48,16 +50,18 @@ public static partial class Scenes
 		Obj("DinoImage", facts);
 	}
 
-	/// <summary>The battle canvases; the three opening cards and the stat buttons sit on the canvases that show them.</summary>
+	/// <summary>The battle canvases of every battle scene (practice, unranked, ranked); the three opening
+	/// cards and the stat buttons sit on the canvases that show them, so that a click reaches them
+	/// only while their canvas is shown.</summary>
 	static void Battle<TStatButton>() where TStatButton : MonoBehaviour
 	{
-		Canvases(false, "Canvas_CardCompare", "Canvas_CardCompareResult", "Canvas_CardCompareFinalResult", "canvas_video");
+		Canvases(false, "Canvas_CardCompare", "Canvas_CardCompareResult", "Canvas_CardCompareFinalResult");
 		GameObject select = Canvas("Canvas_CardSelect", false);
 		for (int i = 1; i <= 3; i++) {
 			Obj("CardSelect" + i, select).AddComponent<BattleSelectCard>();
 		}
 		GameObject buttons = Canvas("Canvas_PlayerButtons", false);
-		foreach (string stat in new[] { "Height", "Length", "Wingspan", "Weight", "Speed" }) {
+		foreach (string stat in StatLabels) {
 			Obj("Button" + stat + "p1", buttons).AddComponent<TStatButton>();
 		}
 	}
