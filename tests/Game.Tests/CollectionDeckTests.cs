@@ -7,32 +7,18 @@ public class CollectionDeckTests : GameTest
 {
 	const string Rex = "rex@example.com";
 
-	static string Lib(string key) => GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[key];
-
 	static string[] List() => GameObject.Find("HorLayoutHand").transform.Cast<Transform>().Select(t => t.gameObject.name).ToArray();
 
 	static string[] Texts(string name) => GameObject.Find(name).GetComponentsInChildren<Text>().Select(t => t.text).ToArray();
 
-	string Collection()
-	{
-		LogIn(Rex, "roar123");
-		return Do("call MainMenu collection");
-	}
-
-	string DeckScene(string email = Rex, string password = "roar123")
-	{
-		LogIn(email, password);
-		return Do("call MainMenu deck");
-	}
-
 	[Fact]
 	public void CollectionShowsOwnedCountsAndLevelsOverItsPagesAndPreviewsOtherLevels()
 	{
-		string screen = Collection();
+		string screen = LogInAndOpen("collection", Rex, "roar123");
 		Assert.Contains("[Canvas_Cards_1]", screen);
 		// card 1: level 2, 4 owned of the 4 needed, so its upgrade marker shows.
 		Assert.Equal(new[] { "Level 2", "Lumoraptor", "4", "/", "4", "1", "UPGRADE", "1" }, Texts("card1"));
-		Assert.True(GameObject.Find("Button1").GetComponent<Button>().interactable);
+		Assert.True(Interactable("Button1"));
 		Assert.False(GameObject.Find("Button3").GetComponent<Button>().interactable);
 		Assert.Equal(new[] { "Level 1", "Drakodon", "0", "/", "2" }, Texts("card79").Take(5));
 
@@ -45,7 +31,7 @@ public class CollectionDeckTests : GameTest
 		Do("click leveldown");
 		Assert.Equal("Level 1", Texts("CardInspect")[0]);
 		Assert.Equal("6.70", Texts("CardInspect")[3]);
-		Assert.False(GameObject.Find("leveldown").GetComponent<Button>().interactable);
+		Assert.False(Interactable("leveldown"));
 		Do("click leveldown");
 		Assert.Equal("Level 1", Texts("CardInspect")[0]);
 		for (int level = 2; level <= 11; level++) {
@@ -53,8 +39,8 @@ public class CollectionDeckTests : GameTest
 		}
 		Assert.Equal(new[] { "Level 10", "Ruvomimus", "Height", "67.00", "Length", "92.00", "Wingspan", "0.00", "Weight", "1,866", "Speed", "54", "3" },
 			Texts("CardInspect"));
-		Assert.False(GameObject.Find("levelup").GetComponent<Button>().interactable);
-		Assert.Equal("3", Lib("level3"));
+		Assert.False(Interactable("levelup"));
+		Assert.Equal("3", Library.strings["level3"]);
 		Do("click CloseInspect");
 
 		for (int page = 2; page <= 8; page++) {
@@ -62,13 +48,13 @@ public class CollectionDeckTests : GameTest
 		}
 		Assert.Contains("[Canvas_Cards_8]", screen);
 		Assert.DoesNotContain("[Canvas_Cards_1]", screen);
-		Assert.False(GameObject.Find("pageUP").GetComponent<Button>().interactable);
+		Assert.False(Interactable("pageUP"));
 	}
 
 	[Fact]
 	public void UpgradeSpendsTheCopiesNeededAndRaisesTheLevelOnTheServer()
 	{
-		Collection();
+		LogInAndOpen("collection", Rex, "roar123");
 		string screen = Do("click Button1");
 		Assert.Contains("[Canvas_Card_Upgrade]", screen);
 		Assert.Equal("Level 2", Texts("CardUpgrade")[0]);
@@ -89,7 +75,7 @@ public class CollectionDeckTests : GameTest
 	{
 		Account(Rex).CardLevel[1] = level;
 		Account(Rex).Count[1] = copies;
-		Collection();
+		LogInAndOpen("collection", Rex, "roar123");
 		Assert.Equal("Level " + level, Texts("card1")[0]);
 		Assert.False(GameObject.Find("Button1").GetComponent<Image>().enabled);
 		string screen = Do("click Button1");
@@ -102,22 +88,22 @@ public class CollectionDeckTests : GameTest
 	{
 		Account(Rex).CardLevel[1] = 10;
 		Account(Rex).Count[2] = 1;
-		Assert.Equal("alreadylevelten", server.Handle("unityttdinoupgradecard.php", new System.Collections.Generic.Dictionary<string, string> { ["ID"] = "101", ["CardNumber"] = "1" }));
-		Assert.Equal("fail", server.Handle("unityttdinoupgradecard.php", new System.Collections.Generic.Dictionary<string, string> { ["ID"] = "101", ["CardNumber"] = "2" }));
+		Assert.Equal("alreadylevelten", Post("unityttdinoupgradecard.php", "ID", "101", "CardNumber", "1"));
+		Assert.Equal("fail", Post("unityttdinoupgradecard.php", "ID", "101", "CardNumber", "2"));
 		Assert.Equal(1, Account(Rex).CardLevel[2]);
 	}
 
 	[Fact]
 	public void DeckIsBuiltFromTheListSavedOnLeavingAndBackAtTheNextLogin()
 	{
-		string screen = DeckScene();
+		string screen = LogInAndOpen("deck", Rex, "roar123");
 		Assert.Contains("dino31", screen);
 		Assert.Equal(new[] { "Level 2", "1", "1" }, Texts("deck1"));
 
 		// A card from the list into slot 2; card 2 goes back to the list.
 		Do("drag dino31 deck2");
 		Assert.Equal(new[] { "Level 1", "31", "2" }, Texts("deck2"));
-		Assert.Equal("blank", Lib("card2inuse"));
+		Assert.Equal("blank", Library.strings["card2inuse"]);
 		Assert.False(GameObject.Find("dino31").GetComponent<ScrollRect>().vertical);
 		// Slots 1 and 3 swap.
 		Do("drag deck1 deck3");
@@ -129,7 +115,7 @@ public class CollectionDeckTests : GameTest
 		Assert.Equal(new[] { 3, 31, 1, 4 }, Account(Rex).Deck.Take(4));
 
 		Restart();
-		DeckScene();
+		LogInAndOpen("deck", Rex, "roar123");
 		Assert.Equal(new[] { "Level 3", "3", "1" }, Texts("deck1"));
 		Assert.Equal(new[] { "Level 1", "31", "2" }, Texts("deck2"));
 	}
@@ -138,13 +124,14 @@ public class CollectionDeckTests : GameTest
 	public void FiltersKeepARarityOrTheUpgradableCardsAndSortByAStat()
 	{
 		Account(Rex).CardLevel[2] = 10;
-		DeckScene();
+		LogInAndOpen("deck", Rex, "roar123");
 		Do("call ToggleFilters Green");
 		Do("call ToggleFilters Height");
 		string[] list = List();
-		Assert.Equal(Enumerable.Range(1, 79).Where(n => Lib("card" + n) != "0" && Lib("card" + n + "cardrarity") == "green").Count(), list.Length);
-		Assert.All(list, name => Assert.Equal("green", Lib("card" + int.Parse(name.Substring(4)) + "cardrarity")));
-		double[] heights = list.Select(name => double.Parse(Lib("card" + int.Parse(name.Substring(4)) + "cardstat1")) * int.Parse(Lib("level" + int.Parse(name.Substring(4))))).ToArray();
+		var strings = Library.strings;
+		Assert.Equal(Enumerable.Range(1, 79).Where(n => strings["card" + n] != "0" && strings["card" + n + "cardrarity"] == "green").Count(), list.Length);
+		Assert.All(list, name => Assert.Equal("green", strings["card" + int.Parse(name.Substring(4)) + "cardrarity"]));
+		double[] heights = list.Select(name => double.Parse(strings["card" + int.Parse(name.Substring(4)) + "cardstat1"]) * int.Parse(strings["level" + int.Parse(name.Substring(4))])).ToArray();
 		Assert.Equal(heights.OrderByDescending(h => h), heights);
 
 		Do("call ToggleFilters Green");
@@ -158,7 +145,7 @@ public class CollectionDeckTests : GameTest
 	[Fact]
 	public void InspectingASlotOrAListCardShowsItsDetails()
 	{
-		DeckScene();
+		LogInAndOpen("deck", Rex, "roar123");
 		string screen = Do("click deck3");
 		Assert.Contains("[Canvas_Card_Details]", screen);
 		Assert.Equal("Ruvomimus", Texts("CardInspect")[1]);
@@ -171,7 +158,7 @@ public class CollectionDeckTests : GameTest
 	[Fact]
 	public void AClearedDeckCannotBeLeftWithFewerThanSixCards()
 	{
-		DeckScene();
+		LogInAndOpen("deck", Rex, "roar123");
 		Do("call Deck clearDeck");
 		Assert.Equal(new[] { "", "0", "1" }, Texts("deck1"));
 		Do("drag dino01 deck1");
@@ -192,8 +179,7 @@ public class CollectionDeckTests : GameTest
 		newbie.JustRegistered = 4;
 		newbie.Count[30] = 3;
 		newbie.Deck = new[] { 1, 2, 30, 3, 4, 31 }.Concat(new int[24]).ToArray();
-		LogIn("newbie@example.com", "hatch789");
-		Assert.Contains("[Canvas_Tutorial1]", Do("call MainMenu collection"));
+		Assert.Contains("[Canvas_Tutorial1]", LogInAndOpen("collection", "newbie@example.com", "hatch789"));
 		for (int stage = 2; stage <= 6; stage++) {
 			Do("call Collection tutorial");
 		}
@@ -203,7 +189,7 @@ public class CollectionDeckTests : GameTest
 		string screen = Do("wait 6");
 		Assert.Contains("[Canvas_Tutorial7]", screen);
 		Assert.DoesNotContain("[Canvas_Card_Upgrade]", screen);
-		Assert.Equal("5", Lib("justregistered"));
+		Assert.Equal("5", Library.strings["justregistered"]);
 		// The server took the copies the client credited at step 4 (needwhite1) and the upgrade.
 		Assert.Equal(5, newbie.JustRegistered);
 		Assert.Equal(2, newbie.CardLevel[30]);
@@ -211,7 +197,7 @@ public class CollectionDeckTests : GameTest
 
 		newbie.JustRegistered = 6;
 		Restart();
-		DeckScene("newbie@example.com", "hatch789");
+		LogInAndOpen("deck", "newbie@example.com", "hatch789");
 		Assert.Contains("[Canvas_Tutorial1]", Do("show"));
 		for (int stage = 2; stage <= 7; stage++) {
 			Do("call Deck tutorial");
@@ -219,7 +205,7 @@ public class CollectionDeckTests : GameTest
 		Assert.Contains("[Canvas_Tutorial7]", Do("show"));
 		screen = Do("call Deck tutorial");
 		Assert.DoesNotContain("[Canvas_Tutorial7]", screen);
-		Assert.Equal("0", Lib("justregistered"));
+		Assert.Equal("0", Library.strings["justregistered"]);
 		Assert.Equal(0, newbie.JustRegistered);
 	}
 
@@ -227,12 +213,12 @@ public class CollectionDeckTests : GameTest
 	public void RepeatTutorialUpgradesOnlyOnScreenAndEndsOnTheDeckScreen()
 	{
 		Account(Rex).JustRegistered = 12;
-		Assert.Contains("[Canvas_Tutorial1]", Collection());
+		Assert.Contains("[Canvas_Tutorial1]", LogInAndOpen("collection", Rex, "roar123"));
 		for (int stage = 2; stage <= 7; stage++) {
 			Do("call Collection tutorial");
 		}
 		Assert.Contains("[Canvas_Tutorial7]", Do("wait 6"));
-		Assert.Equal("13", Lib("justregistered"));
+		Assert.Equal("13", Library.strings["justregistered"]);
 		Assert.Equal("Level 2", Texts("card30")[0]);
 		Assert.Equal(1, Account(Rex).CardLevel[30]);
 
@@ -240,15 +226,14 @@ public class CollectionDeckTests : GameTest
 		for (int stage = 2; stage <= 8; stage++) {
 			Do("call Deck tutorial");
 		}
-		Assert.Equal("0", Lib("justregistered"));
+		Assert.Equal("0", Library.strings["justregistered"]);
 		Assert.Equal(0, Account(Rex).JustRegistered);
 	}
 
 	[Fact]
 	public void TestSceneDragsAnItemOntoItsSlotAndTheBattleLogButtonGrowsUnderThePointer()
 	{
-		LogIn(Rex, "roar123");
-		Assert.Contains("scene: Test", Do("call MainMenu test"));
+		Assert.Contains("scene: Test", LogInAndOpen("test", Rex, "roar123"));
 		Engine.MousePosition = new Vector3(300, 200, 0);
 		Do("call Draggable Dragging");
 		Assert.Equal(300f, GameObject.Find("Sword").transform.position.x);

@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using GameServerStandIn;
 using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using Xunit;
 
 // The engine's state is static: the tests run one at a time.
@@ -53,6 +56,30 @@ public abstract class GameTest : IDisposable
 		Do("type Password " + password);
 		Do("call Login LoginButton");
 		return Do("wait 3");
+	}
+
+	/// <summary>Logs in and opens a screen by the main menu's method of that name; returns the screen.</summary>
+	protected static string LogInAndOpen(string menu, string email, string password)
+	{
+		LogIn(email, password);
+		return Do("call MainMenu " + menu);
+	}
+
+	/// <summary>The store on "Main Library".</summary>
+	protected static TheLibrary Library => GameObject.Find("Main Library").GetComponent<TheLibrary>();
+
+	protected static string SceneName => SceneManager.GetActiveScene().name;
+
+	protected static bool Interactable(string name) => GameObject.Find(name).GetComponent<Button>().interactable;
+
+	/// <summary>Posts to the server stand-in as a client would: the path and its form fields as name, value pairs.</summary>
+	protected string Post(string path, params string[] fields)
+	{
+		var form = new Dictionary<string, string>();
+		for (int i = 0; i + 1 < fields.Length; i += 2) {
+			form[fields[i]] = fields[i + 1];
+		}
+		return server.Handle(path, form);
 	}
 
 	protected GameServerStandIn.Player Account(string email)

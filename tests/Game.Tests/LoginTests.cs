@@ -68,7 +68,7 @@ public class LoginTests : GameTest
 		Do("type Password roar123");
 		Do("call Login LoginButton");
 		// The loader connects at once and opens the match's battle scene.
-		Assert.Equal("battleunranked", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+		Assert.Equal("battleunranked", SceneName);
 	}
 
 	[Fact]

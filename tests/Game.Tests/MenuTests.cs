@@ -1,19 +1,10 @@
-using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
 using Xunit;
 
 /// <summary>Main menu, slide menu, tutorial steps on Main, account, daily quests and daily play.</summary>
 public class MenuTests : GameTest
 {
-	static Dictionary<string, string> Library => GameObject.Find("Main Library").GetComponent<TheLibrary>().strings;
-
-	static string SceneName => SceneManager.GetActiveScene().name;
-
-	static bool Interactable(string name) => GameObject.Find(name).GetComponent<Button>().interactable;
-
 	// ---- menu navigation
 
 	[Theory]
@@ -102,7 +93,7 @@ public class MenuTests : GameTest
 	{
 		LogIn("newbie@example.com", "hatch789");
 		Do("call MainMenu " + choice);
-		Assert.Equal(step, Library["justregistered"]);
+		Assert.Equal(step, Library.strings["justregistered"]);
 		Assert.Equal(serverStep, Account("newbie@example.com").JustRegistered);
 	}
 
@@ -115,7 +106,7 @@ public class MenuTests : GameTest
 		Assert.Contains("CardGiven[3] (sprite): " + server.State.CardById(30).Name, screen);
 		Assert.Contains("CardGiven[12]: x2", screen);
 		Assert.DoesNotContain("[Canvas_Upgrade]", Do("call MainMenu TakeCards"));
-		Assert.Equal("2", Library["card30"]);
+		Assert.Equal("2", Library.strings["card30"]);
 		Assert.True(Interactable("Buttons_Collection"));
 		Assert.False(Interactable("Buttons_Shop"));
 	}
@@ -171,12 +162,12 @@ public class MenuTests : GameTest
 		LogIn("rex@example.com", "roar123");
 		Do("click Buttons_Account");
 		Assert.Contains("CoinsText: 28000", Do("click referral102 AccountReferralButton"));
-		Assert.False(GameObject.Find("referral102").GetComponent<Button>().interactable);
+		Assert.False(Interactable("referral102"));
 		Assert.Equal(1, Account("rex@example.com").Referrals[0].Collected);
 		Assert.Equal(28000, Account("rex@example.com").Coins);
 		Do("click Menu_MainMenu");
 		Do("click Buttons_Account");
-		Assert.False(GameObject.Find("referral102").GetComponent<Button>().interactable);
+		Assert.False(Interactable("referral102"));
 		Assert.Contains("CoinsText: 28000", Do("click referral102 AccountReferralButton"));
 	}
 
@@ -224,7 +215,7 @@ public class MenuTests : GameTest
 		LogIn("rex@example.com", "roar123");
 		Do("click Menu_DailyQuests");
 		Assert.Contains("RewardText: You received " + shown + " Coins", Do("click " + button));
-		Assert.Equal((25000 + reward).ToString(), Library["coinsowned"]);
+		Assert.Equal((25000 + reward).ToString(), Library.strings["coinsowned"]);
 		Assert.Equal(25000 + reward, rex.Coins);
 		Do("wait 13");
 		Do("click " + button);
@@ -239,7 +230,7 @@ public class MenuTests : GameTest
 		Do("click ClaimUnrankedPlayed");
 		Do("wait 13");
 		Assert.Contains("RewardText: You received 250 Coins", Do("click ClaimUnrankedWon"));
-		Assert.Equal("26000", Library["coinsowned"]);
+		Assert.Equal("26000", Library.strings["coinsowned"]);
 		Assert.Equal(26000, Account("rex@example.com").Coins);
 	}
 
@@ -270,7 +261,7 @@ public class MenuTests : GameTest
 		int card = Enumerable.Range(1, 79).Single(n => tara.Count[n] == before[n] + 2);
 		Assert.Contains("CardAwarded[11]: " + card, screen);
 		Do("wait 3");
-		Assert.Equal((before[card] + 2).ToString(), Library["card" + card]);
+		Assert.Equal((before[card] + 2).ToString(), Library.strings["card" + card]);
 		Assert.Equal(2, tara.DailyPlayedNumber);
 		Assert.False(Interactable("Daily2"));
 	}
@@ -284,7 +275,7 @@ public class MenuTests : GameTest
 		rex.DailyPlayedPvp = 2;
 		string screen = Do("click Daily3");
 		Assert.DoesNotContain("[Canvas_CardAward]", screen);
-		Assert.Equal("3", Library["dailyplayednumber"]);
+		Assert.Equal("3", Library.strings["dailyplayednumber"]);
 		Assert.Equal(3, rex.DailyPlayedNumber);
 	}
 }

@@ -57,20 +57,14 @@ public class PracticeTests : GameTest
 		return Regex.Matches(screen, "p" + player + @"score\d+ \(colour\): " + (player == 1 ? "orange" : "blue")).Count;
 	}
 
-	static TheLibrary Library()
-	{
-		return GameObject.Find("Main Library").GetComponent<TheLibrary>();
-	}
-
 	/// <summary>Logs rex in with the given deck, starts practice and gives the computer count cards of one kind.</summary>
 	void StartRegular(int[] deck, int aiCard, int aiLevel, int aiCount)
 	{
 		Array.Copy(deck, Account("rex@example.com").Deck, deck.Length);
-		LogIn("rex@example.com", "roar123");
-		Do("call MainMenu practice");
+		LogInAndOpen("practice", "rex@example.com", "roar123");
 		for (int i = 1; i <= 30; i++) {
-			Library().strings["AIcard" + i] = i <= aiCount ? aiCard.ToString() : "0";
-			Library().strings["AIlevel" + i] = aiLevel.ToString();
+			Library.strings["AIcard" + i] = i <= aiCount ? aiCard.ToString() : "0";
+			Library.strings["AIlevel" + i] = aiLevel.ToString();
 		}
 	}
 
@@ -86,13 +80,12 @@ public class PracticeTests : GameTest
 		newbie.JustRegistered = 3;
 		newbie.DisplayName = "Hatch";
 		Array.Copy(new[] { 1, 2, 3, 4, 5, 6 }, newbie.Deck, 6);
-		LogIn("newbie@example.com", "hatch789");
-		string screen = Do("call MainMenu practice");
+		string screen = LogInAndOpen("practice", "newbie@example.com", "hatch789");
 		Assert.Contains("scene: battlepracticeai", screen);
 		Assert.Contains("TutorialSelectText: 3 cards have been chosen at random from your deck.", screen);
-		Assert.Equal("0", Library().strings["p1cselected"]);
-		Assert.Equal(new[] { "1", "2", "3", "4", "5", "6", "0" }, Enumerable.Range(1, 7).Select(i => Library().strings["p1c" + i]));
-		Assert.Equal(6, Enumerable.Range(1, 30).Count(i => Library().strings["AIcard" + i] != "0"));
+		Assert.Equal("0", Library.strings["p1cselected"]);
+		Assert.Equal(new[] { "1", "2", "3", "4", "5", "6", "0" }, Enumerable.Range(1, 7).Select(i => Library.strings["p1c" + i]));
+		Assert.Equal(6, Enumerable.Range(1, 30).Count(i => Library.strings["AIcard" + i] != "0"));
 
 		screen = Play();
 		Assert.Contains("[Canvas_TutorialOpponentsTurn]\n  TutorialOpponentsTurnText: During your opponent's turn", seen);
@@ -121,8 +114,7 @@ public class PracticeTests : GameTest
 	public void PracticeDoesNotStartWithFewerThanSixCards()
 	{
 		Array.Copy(Cards(Strong, 5), Account("rex@example.com").Deck, 30);
-		LogIn("rex@example.com", "roar123");
-		Assert.Contains("scene: Main", Do("call MainMenu practice"));
+		Assert.Contains("scene: Main", LogInAndOpen("practice", "rex@example.com", "roar123"));
 	}
 
 	[Theory]
@@ -158,8 +150,8 @@ public class PracticeTests : GameTest
 		int[] deck = Enumerable.Range(1, 30).Select(slot => slot <= 3 || slot % 2 == 0 ? Strong : Weak).ToArray();
 		StartRegular(deck, Weak, 1, 30);
 		for (int slot = 1; slot <= 30; slot++) {
-			Library().strings["AIcard" + slot] = (slot <= 3 || slot % 2 == 0 ? Weak : Strong).ToString();
-			Library().strings["AIlevel" + slot] = "3";
+			Library.strings["AIcard" + slot] = (slot <= 3 || slot % 2 == 0 ? Weak : Strong).ToString();
+			Library.strings["AIlevel" + slot] = "3";
 		}
 		string screen = Play();
 		Assert.Equal((14, 13), (Pips(screen, 1), Pips(screen, 2)));

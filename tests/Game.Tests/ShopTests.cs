@@ -5,14 +5,6 @@ using Xunit;
 
 public class ShopTests : GameTest
 {
-	static TheLibrary Library => GameObject.Find("Main Library").GetComponent<TheLibrary>();
-
-	string EnterShop(string email, string password)
-	{
-		LogIn(email, password);
-		return Do("call MainMenu shop");
-	}
-
 	/// <summary>Selects a shop item, presses Buy and Yes; returns the screen after the reply.</summary>
 	static string BuyPack(int item)
 	{
@@ -27,7 +19,7 @@ public class ShopTests : GameTest
 		server.Rng = new System.Random(5);
 		var rex = Account("rex@example.com");
 		int[] before = (int[])rex.Count.Clone();
-		EnterShop("rex@example.com", "roar123");
+		LogInAndOpen("shop", "rex@example.com", "roar123");
 		Assert.Contains("ShopSelectBody: Hunter Pack", Do("click ShopItem3"));
 		string screen = BuyPack(3);
 		Assert.Equal(20000, rex.Coins);
@@ -56,7 +48,7 @@ public class ShopTests : GameTest
 	public void ClicksSkipTheRevealToCardsFourToSixAndThenCloseIt()
 	{
 		server.Rng = new System.Random(5);
-		EnterShop("rex@example.com", "roar123");
+		LogInAndOpen("shop", "rex@example.com", "roar123");
 		BuyPack(8);
 		string screen = Do("click Canvas_1");
 		Assert.Contains("[Canvas_1]", screen);
@@ -78,7 +70,7 @@ public class ShopTests : GameTest
 	{
 		var rex = Account("rex@example.com");
 		int owned = rex.Count.Sum();
-		EnterShop("rex@example.com", "roar123");
+		LogInAndOpen("shop", "rex@example.com", "roar123");
 		string screen = BuyPack(item);
 		Assert.Contains("[Canvas_Result_Bad]", screen);
 		Assert.Contains(reason, screen);
@@ -91,7 +83,7 @@ public class ShopTests : GameTest
 	[Fact]
 	public void WebTopUpOpensTheShopPageAndRefreshShowsTheServersBalance()
 	{
-		EnterShop("rex@example.com", "roar123");
+		LogInAndOpen("shop", "rex@example.com", "roar123");
 		Do("click ShopItem13");
 		Assert.Contains("[Canvas_CoinRefresh]", Do("call Shop purchaseCoins"));
 		Assert.Contains("http://game-server.example/shop.php", Engine.OpenedUrls);
@@ -111,7 +103,7 @@ public class ShopTests : GameTest
 	{
 		server.CoinPurchasePaid = paid;
 		var rex = Account("rex@example.com");
-		EnterShop("rex@example.com", "roar123");
+		LogInAndOpen("shop", "rex@example.com", "roar123");
 		Do("click ShopItem12");
 		string screen = Do("call Shop coins2");
 		Assert.Equal((coins, purchased), (rex.Coins, rex.PurchasedCoins));
@@ -128,7 +120,7 @@ public class ShopTests : GameTest
 		var tara = Account("tara@example.com");
 		tara.PlayerVip = vip;
 		tara.PurchasedCoins = purchased;
-		string screen = EnterShop("tara@example.com", "fern456");
+		string screen = LogInAndOpen("shop", "tara@example.com", "fern456");
 		Assert.Contains(recharge, screen);
 		Assert.Contains(shown, Do("call Shop ShowVIP"));
 		Assert.DoesNotContain(shown, Do("call Shop closeVIP"));
@@ -142,13 +134,13 @@ public class ShopTests : GameTest
 		var newbie = Account("newbie@example.com");
 		newbie.JustRegistered = step;
 		newbie.DisplayName = "Hatchy";
-		Assert.Contains("[Canvas_TutorialPack]", EnterShop("newbie@example.com", "hatch789"));
+		Assert.Contains("[Canvas_TutorialPack]", LogInAndOpen("shop", "newbie@example.com", "hatch789"));
 		Assert.Contains("TutorialSelectBody: Hatchling Pack", Do("call Shop TutorialShowPack"));
 		Do("call Shop TutorialPurchasePack");
 		string screen = Do("call Shop TutorialConfirmPurchasePack");
 		Assert.Contains("[Canvas_TutorialGetCards]", screen);
 		Assert.Contains("tutorialCardAwarded1[12]: x" + amounts[0], screen);
-		Engine.RunUntil(() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "Main", 30);
+		Engine.RunUntil(() => SceneName == "Main", 30);
 		Assert.Equal(next, newbie.JustRegistered);
 		Assert.Equal(amounts, cards.Select(n => newbie.Count[n]).ToArray());
 		Assert.Equal(amounts.Select(a => a.ToString()), cards.Select(n => Library.strings["card" + n]));

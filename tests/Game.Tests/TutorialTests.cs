@@ -8,8 +8,7 @@ public class TutorialTests : GameTest
 	{
 		Account("newbie@example.com").JustRegistered = 4;
 		Account("newbie@example.com").DisplayName = "Hatch";
-		LogIn("newbie@example.com", "hatch789");
-		Do("call MainMenu collection");
+		LogInAndOpen("collection", "newbie@example.com", "hatch789");
 		for (int stage = 2; stage <= 7; stage++) {
 			Do("call Collection tutorial");
 		}

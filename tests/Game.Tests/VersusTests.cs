@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Linq;
 using Regex = System.Text.RegularExpressions.Regex;
 using GameServerStandIn;
@@ -11,15 +10,6 @@ using Xunit;
 public class VersusTests : GameTest
 {
 	const string Rex = "rex@example.com", Tara = "tara@example.com";
-
-	string Post(string path, params string[] fields)
-	{
-		var form = new Dictionary<string, string>();
-		for (int i = 0; i + 1 < fields.Length; i += 2) {
-			form[fields[i]] = fields[i + 1];
-		}
-		return server.Handle(path, form);
-	}
 
 	string Fern(string updatetype, int turn, params string[] fields) =>
 		Post("unityttdinobattleupdate.php", new[] { "ID", "102", "gametype", "unranked", "updatetype", updatetype, "turn", turn.ToString() }.Concat(fields).ToArray());
@@ -66,8 +56,7 @@ public class VersusTests : GameTest
 	[Fact]
 	public void UnrankedMatchBetweenTwoPlayersRunsToTheResultTheServerRecords()
 	{
-		LogIn(Rex, "roar123");
-		Do("call MainMenu unranked");
+		LogInAndOpen("unranked", Rex, "roar123");
 		Assert.Contains("queuenumber: 1", Do("click Button_Play_Unranked"));
 		Post("unityttdinoqueue.php", "ID", "102", "gametype", "unranked", "queuetype", "queue");
 		Assert.Contains("[Canvas_CardSelect]", Do("wait 3"));
@@ -98,8 +87,7 @@ public class VersusTests : GameTest
 		for (int s = cards; s < 30; s++) {
 			Account(Rex).Deck[s] = 0;
 		}
-		LogIn(Rex, "roar123");
-		Do("call MainMenu " + screen);
+		LogInAndOpen(screen, Rex, "roar123");
 		Assert.Contains(message, Do(queue));
 		Assert.DoesNotContain(server.Queues.Values, q => q.Contains("101"));
 	}
@@ -107,8 +95,7 @@ public class VersusTests : GameTest
 	[Fact]
 	public void PlayerLeftAloneIsGivenTheComputerAndPlaysItToTheEnd()
 	{
-		LogIn(Rex, "roar123");
-		Do("call MainMenu unranked");
+		LogInAndOpen("unranked", Rex, "roar123");
 		Do("click Button_Play_Unranked");
 		Assert.Contains("scene: Unranked", Do("wait 28"));
 		Assert.Contains("scene: battleunranked", Do("wait 3"));
@@ -129,8 +116,7 @@ public class VersusTests : GameTest
 	public void LaddersOpenToTheVipLevel(int vip, string open, string alsoOpen, string closed)
 	{
 		Account(Rex).PlayerVip = vip;
-		LogIn(Rex, "roar123");
-		string screen = Do("call MainMenu ranked");
+		string screen = LogInAndOpen("ranked", Rex, "roar123");
 		Assert.Contains(open + ": Queue", screen);
 		Assert.Contains(alsoOpen + ": Queue", screen);
 		Assert.DoesNotContain(closed + ": Queue", screen);
@@ -141,8 +127,7 @@ public class VersusTests : GameTest
 	[Fact]
 	public void RankedQueueShowsAFactAndAnyCancelLeavesIt()
 	{
-		LogIn(Rex, "roar123");
-		Do("call MainMenu ranked");
+		LogInAndOpen("ranked", Rex, "roar123");
 		string screen = Do("click Buttonx");
 		Assert.Contains("[Canvas_Facts]", screen);
 		Assert.Contains("DinoFacts:", screen);
@@ -158,8 +143,7 @@ public class VersusTests : GameTest
 	{
 		Account(Tara).PlayerVip = 0;
 		Post("unityttdinoqueue.php", "ID", "102", "gametype", "ranked0", "queuetype", "queue");
-		LogIn(Rex, "roar123");
-		Do("call MainMenu ranked");
+		LogInAndOpen("ranked", Rex, "roar123");
 		Do("click Button0");
 		Assert.Contains("scene: battleranked", Do("wait 2"));
 		Do("click CardSelect1");
@@ -182,8 +166,7 @@ public class VersusTests : GameTest
 			server.State.Players.Add(new Player { Id = "90" + i, Email = i + "@x", DisplayName = "Raptor" + i, Ladder = { ["ranked0"] = 20 - i } });
 		}
 		Account(Rex).Ladder["ranked0"] = rexScore;
-		LogIn(Rex, "roar123");
-		Do("call MainMenu ranked");
+		LogInAndOpen("ranked", Rex, "roar123");
 		Assert.DoesNotContain("Raptor", Do("show"));
 		string screen = Do("click LeaderBoards");
 		Assert.Contains("LeaderBoards: Close Leaderboards", screen);
