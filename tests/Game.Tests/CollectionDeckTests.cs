@@ -177,6 +177,7 @@ public class CollectionDeckTests : GameTest
 	{
 		GameServerStandIn.Player newbie = Account("newbie@example.com");
 		newbie.JustRegistered = 4;
+		newbie.DisplayName = "Hatch";
 		newbie.Count[30] = 3;
 		newbie.Deck = new[] { 1, 2, 30, 3, 4, 31 }.Concat(new int[24]).ToArray();
 		Assert.Contains("[Canvas_Tutorial1]", LogInAndOpen("collection", "newbie@example.com", "hatch789"));
@@ -194,6 +195,11 @@ public class CollectionDeckTests : GameTest
 		Assert.Equal(5, newbie.JustRegistered);
 		Assert.Equal(2, newbie.CardLevel[30]);
 		Assert.Equal(3 + 2 - 2 + 1, newbie.Count[30]);
+		// The stage unlocks the slide menu's Main Menu link, which leads on to Main and the second coins.
+		Do("click Toggle");
+		screen = Do("click Menu_MainMenu");
+		Assert.Contains("scene: Main", screen);
+		Assert.Contains("Canvas_GiveGold2: Well Done Hatch", screen);
 
 		newbie.JustRegistered = 6;
 		Restart();
