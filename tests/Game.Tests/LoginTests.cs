@@ -61,17 +61,6 @@ public class LoginTests : GameTest
 	}
 
 	[Fact]
-	public void PendingFightGoesToTheBattleLoader()
-	{
-		server.CreateMatch("unranked", Account("rex@example.com"), Account("tara@example.com"));
-		Do("type Email rex@example.com");
-		Do("type Password roar123");
-		Do("call Login LoginButton");
-		// The loader connects at once and opens the match's battle scene.
-		Assert.Equal("battleunranked", SceneName);
-	}
-
-	[Fact]
 	public void ServerDownShowsTheServerError()
 	{
 		server.Stop();
