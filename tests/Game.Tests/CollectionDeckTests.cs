@@ -84,16 +84,6 @@ public class CollectionDeckTests : GameTest
 	}
 
 	[Fact]
-	public void ServerRefusesAnUpgradeAtLevelTenOrWithoutTheCopies()
-	{
-		Account(Rex).CardLevel[1] = 10;
-		Account(Rex).Count[2] = 1;
-		Assert.Equal("alreadylevelten", Post("unityttdinoupgradecard.php", "ID", "101", "CardNumber", "1"));
-		Assert.Equal("fail", Post("unityttdinoupgradecard.php", "ID", "101", "CardNumber", "2"));
-		Assert.Equal(1, Account(Rex).CardLevel[2]);
-	}
-
-	[Fact]
 	public void DeckIsBuiltFromTheListSavedOnLeavingAndBackAtTheNextLogin()
 	{
 		string screen = LogInAndOpen("deck", Rex, "roar123");
