@@ -38,25 +38,20 @@ public partial class GameServer
 
     public GameServer(string dataFile)
     {
-        DataFile = dataFile;
         State = Data.Load(dataFile);
     }
-
-    public string DataFile { get; }
 
     /// <summary>Lock held while a request is answered; a test that changes State while the server runs can take it.</summary>
     public object SyncRoot => gate;
 
     /// <summary>The live state; a test may read or change it (lock on it while the server runs, or change it between requests).</summary>
-    public Data State { get; set; }
+    public Data State { get; }
 
     /// <summary>False (default): the real-money purchase answers unpaid. Only a test's own call sets it.</summary>
     public bool CoinPurchasePaid { get; set; }
 
     /// <summary>Random source for pack draws and daily cards; a test may replace it with a seeded one.</summary>
     public Random Rng { get; set; } = new();
-
-    public int Port { get; private set; }
 
     /// <summary>Starts listening on 127.0.0.1:port (0 = a free port) and returns the port.</summary>
     public int Start(int port)
@@ -69,7 +64,6 @@ public partial class GameServer
             try { l.Start(); }
             catch (HttpListenerException) when (port == 0 && attempt < 5) { l.Close(); continue; }
             listener = l;
-            Port = p;
             _ = Task.Run(() => Loop(l));
             return p;
         }
@@ -111,8 +105,7 @@ public partial class GameServer
             string body;
             using (var r = new StreamReader(ctx.Request.InputStream, Encoding.UTF8))
                 body = r.ReadToEnd();
-            var form = ParseForm(ctx.Request.Url?.Query?.TrimStart('?'));
-            foreach (var kv in ParseForm(body)) form[kv.Key] = kv.Value;
+            var form = ParseForm(body);
             string name = Path.GetFileName(ctx.Request.Url?.AbsolutePath ?? "");
             string reply = Handle(name, form);
             if (reply == null)
@@ -199,7 +192,6 @@ public partial class GameServer
         readonly IReadOnlyDictionary<string, string> fields;
         public Form(IReadOnlyDictionary<string, string> fields) => this.fields = fields ?? new Dictionary<string, string>();
         public string this[string name] => fields.TryGetValue(name, out var v) && v != null ? v : "";
-        public bool Has(string name) => fields.ContainsKey(name);
         public int? Int(string name) =>
             int.TryParse(this[name].Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out var n) ? n : null;
     }
