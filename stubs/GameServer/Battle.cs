@@ -44,7 +44,8 @@ public class Match
     public int[] Reported { get; } = new int[3];
     /// <summary>The match result: the first result reported (0 = open).</summary>
     public int Result { get; set; }
-    public bool Finished { get; set; }
+    /// <summary>Every player side has reported its result (the computer reports none).</summary>
+    public bool Finished => Enumerable.Range(1, 2).All(side => IsComputer(side) || Reported[side] != 0);
 
     public int SideOf(string id) => PlayerId[1] == id ? 1 : PlayerId[2] == id ? 2 : 0;
 
@@ -326,7 +327,6 @@ public partial class GameServer
         }
         if (p.DailyPlayedPvp == 0) p.DailyPlayedPvp = 1;
         p.FightId = 0;
-        m.Finished = Enumerable.Range(1, 2).All(side => m.IsComputer(side) || m.Reported[side] != 0);
         return "ok";
     }
 
