@@ -165,7 +165,7 @@ public partial class GameServer
                 {
                     var t = State.Tutorial[k - 1];
                     p.Deck[k - 1] = t.Card;
-                    if (State.CardById(t.Card) != null) p.Count[t.Card] = t.Amount; // set, not add
+                    p.Count[t.Card] = t.Amount; // set, not add
                 }
                 return "success";
             case "secondpack":
@@ -175,7 +175,7 @@ public partial class GameServer
                 for (int k = 7; k <= 12; k++)
                 {
                     var t = State.Tutorial[k - 1];
-                    if (State.CardById(t.Card) != null) p.Count[t.Card] = t.Amount;
+                    p.Count[t.Card] = t.Amount;
                 }
                 return "success";
             default:
@@ -209,8 +209,7 @@ public partial class GameServer
         {
             // First tutorial: the client credited needwhite1 copies of tutcardid3 at step 4
             // (MainMenu.TakeCards) and moves to step 5 after this upgrade, neither sent.
-            int gift = State.Tutorial[2].Card;
-            if (State.CardById(gift) != null) p.Count[gift] += State.NeedFor("white", 1);
+            p.Count[State.Tutorial[2].Card] += State.NeedFor("white", 1);
             p.JustRegistered = 5;
         }
         int card = n.Value;
@@ -236,7 +235,7 @@ public partial class GameServer
                 if (p.Referrer != "0") return "invalid";
                 string code = f["Value"].Trim();
                 var owner = State.Players.FirstOrDefault(o => o != p && string.Equals(o.Hash, code, StringComparison.OrdinalIgnoreCase));
-                if (owner == null || code.Length == 0) return "invalid";
+                if (owner == null) return "invalid";
                 p.Referrer = "1";
                 p.Coins += reward;
                 owner.Referrals.Add(new Referral { Id = p.Id, Display = p.DisplayName, Collected = 0 });
@@ -258,7 +257,7 @@ public partial class GameServer
 
     /// <summary>The referral reward is the price of shop item 2 (the client reads shopcost2:).</summary>
     long ReferralReward() =>
-        long.TryParse(State.ShopById(2)?.Cost, NumberStyles.Integer, CultureInfo.InvariantCulture, out var v) ? v : 0;
+        long.Parse(State.ShopById(2).Cost, CultureInfo.InvariantCulture);
 
     // ---- 4.5 prmosubmitted: "5,000 Coins Added" | Promo already redeemed | Invalid Code
     string Promo(Form f)
@@ -267,7 +266,7 @@ public partial class GameServer
         if (p == null) return "Invalid Code";
         string code = f["promocode"].Trim();
         var promo = State.Promos.FirstOrDefault(x => string.Equals(x.Code, code, StringComparison.OrdinalIgnoreCase));
-        if (promo == null || code.Length == 0) return "Invalid Code";
+        if (promo == null) return "Invalid Code";
         if (p.Redeemed.Contains(promo.Code, StringComparer.OrdinalIgnoreCase)) return "Promo already redeemed";
         p.Redeemed.Add(promo.Code);
         p.Coins += promo.Coins;

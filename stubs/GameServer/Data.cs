@@ -51,10 +51,6 @@ public class Data
     public static Data Load(string path)
     {
         var data = JsonSerializer.Deserialize<Data>(File.ReadAllText(path), Json);
-        if (data.Cards.Count != CardCount) throw new InvalidDataException($"{path}: {data.Cards.Count} cards, expected {CardCount}");
-        if (data.Shop.Count != 15) throw new InvalidDataException($"{path}: {data.Shop.Count} shop items, expected 15");
-        if (data.Tutorial.Count != 12) throw new InvalidDataException($"{path}: {data.Tutorial.Count} tutorial cards, expected 12");
-        if (data.Vip.Length != 10) throw new InvalidDataException($"{path}: {data.Vip.Length} VIP thresholds, expected 10");
         foreach (var p in data.Players) p.Prepare();
         return data;
     }
@@ -174,30 +170,20 @@ public class Player
     public List<string> Redeemed { get; set; } = new();
 
     /// <summary>Owned count of card id n at Count[n] (n = 1..79).</summary>
-    [JsonIgnore] public int[] Count { get; private set; } = new int[Data.CardCount + 1];
+    [JsonIgnore] public int[] Count { get; } = new int[Data.CardCount + 1];
     /// <summary>Level of card id n at CardLevel[n] (n = 1..79), 1..10.</summary>
-    [JsonIgnore] public int[] CardLevel { get; private set; } = Enumerable.Repeat(1, Data.CardCount + 1).ToArray();
+    [JsonIgnore] public int[] CardLevel { get; } = Enumerable.Repeat(1, Data.CardCount + 1).ToArray();
 
     /// <summary>Moves the file's sparse tables into the per-card arrays.</summary>
     internal void Prepare()
     {
-        if (Deck == null || Deck.Length != Data.DeckSize)
-        {
-            var d = new int[Data.DeckSize];
-            if (Deck != null) Array.Copy(Deck, d, Math.Min(Deck.Length, Data.DeckSize));
-            Deck = d;
-        }
-        Count = new int[Data.CardCount + 1];
-        CardLevel = new int[Data.CardCount + 1];
         for (int n = 1; n <= Data.CardCount; n++)
         {
-            Count[n] = Owned != null && Owned.TryGetValue(n, out var c) ? c : 0;
-            CardLevel[n] = Levels != null && Levels.TryGetValue(n, out var l) ? l : 1;
+            Count[n] = Owned.GetValueOrDefault(n);
+            CardLevel[n] = Levels.GetValueOrDefault(n, 1);
         }
         Owned = null;
         Levels = null;
-        foreach (var ladder in new[] { "ranked0", "rankedX", "ranked1_5", "ranked6_10" })
-            Ladder.TryAdd(ladder, 0);
         if (string.IsNullOrEmpty(Day)) Day = DateTime.UtcNow.ToString("yyyy-MM-dd");
     }
 }

@@ -22,7 +22,7 @@ public partial class GameServer
         int? id = f.Int("ShopSelection");
         var item = id is >= 1 and <= 10 ? State.ShopById(id.Value) : null;
         if (item == null) return Refused("Unknown pack");
-        if (!long.TryParse(item.Cost, NumberStyles.Integer, CultureInfo.InvariantCulture, out long cost)) return Refused("Unknown pack");
+        long cost = long.Parse(item.Cost, CultureInfo.InvariantCulture);
         bool gems = item.Currency == "gems";
         if ((gems ? p.Gems : p.Coins) < cost) return Refused(gems ? "Not enough gems" : "Not enough coins");
 
@@ -30,9 +30,8 @@ public partial class GameServer
         var slots = new List<(int card, int amount)>();
         foreach (var (type, quantity) in new[] { (item.TypeOne, item.QuantityOne), (item.TypeTwo, item.QuantityTwo), (item.TypeThree, item.QuantityThree) })
         {
-            if (type == null || !PackRarity.TryGetValue(type, out var rarity)) continue;
+            if (!PackRarity.TryGetValue(type, out var rarity)) continue;
             var pool = Enumerable.Range(1, Data.CardCount).Where(n => State.CardById(n).Rarity == rarity).ToArray();
-            if (pool.Length == 0) continue;
             for (long k = 0; k < quantity; k++)
             {
                 int card = pool[Rng.Next(pool.Length)];
