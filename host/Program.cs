@@ -12,7 +12,7 @@ using UnityEngine.UI;
 
 public static class Program
 {
-	public const string Help = "commands: type <object> [text] | click <object> [Script] | call <Script> <method> [arg] | "
+	public const string Help = "commands: type <object> [text] | click <object> | call <Script> <method> [arg] | "
 		+ "drag <object> <target> | hover [object] | key <KeyCode> | wait <seconds> | show | quit   (quote names with spaces: \"Main Camera\")";
 
 	public static void Main(string[] args)
@@ -52,11 +52,7 @@ public static class Program
 				GameObject.Find(Arg(1)).GetComponent<InputField>().text = string.Join(" ", words.Skip(2));
 				break;
 			case "click":
-				GameObject target = GameObject.Find(Arg(1));
-				if (words.Count > 2 && Script(target, Arg(2)) == null) {
-					target.AddComponent(ScriptType(Arg(2)));
-				}
-				Engine.Click(target);
+				Engine.Click(GameObject.Find(Arg(1)));
 				break;
 			case "call":
 				Call(Arg(1), Arg(2), words.Skip(3).ToArray());
@@ -106,11 +102,6 @@ public static class Program
 	static MonoBehaviour Script(GameObject go, string name)
 	{
 		return go.GetComponents<MonoBehaviour>().FirstOrDefault(s => s.GetType().Name == name);
-	}
-
-	static Type ScriptType(string name)
-	{
-		return typeof(Login).Assembly.GetType(name) ?? throw new Exception("no script " + name);
 	}
 
 	/// <summary>The active scene, the enabled canvases with their texts, the other texts and the sprite names.</summary>

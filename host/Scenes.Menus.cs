@@ -12,6 +12,8 @@ public static partial class Scenes
 			GameObject referrer = Canvas("Canvas_Refefferer", false);
 			Obj("MyReferrer", referrer).AddComponent<InputField>();
 			Obj("MyRedeemCode").AddComponent<InputField>();
+			// The referral panels are clones of this prefab, which claims when clicked.
+			((GameObject)Resources.Load("Referral")).GetComponent<AccountReferralButton>();
 			Obj("Main Camera").AddComponent<Account>();
 			SlideMenu();
 		};

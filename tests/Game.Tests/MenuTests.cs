@@ -161,14 +161,14 @@ public class MenuTests : GameTest
 	{
 		LogIn("rex@example.com", "roar123");
 		Do("click Buttons_Account");
-		Assert.Contains("CoinsText: 28000", Do("click referral102 AccountReferralButton"));
+		Assert.Contains("CoinsText: 28000", Do("click referral102"));
 		Assert.False(Interactable("referral102"));
 		Assert.Equal(1, Account("rex@example.com").Referrals[0].Collected);
 		Assert.Equal(28000, Account("rex@example.com").Coins);
 		Do("click Menu_MainMenu");
 		Do("click Buttons_Account");
 		Assert.False(Interactable("referral102"));
-		Assert.Contains("CoinsText: 28000", Do("click referral102 AccountReferralButton"));
+		Assert.Contains("CoinsText: 28000", Do("click referral102"));
 	}
 
 	[Theory]
