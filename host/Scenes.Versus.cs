@@ -12,6 +12,7 @@ public static partial class Scenes
 			Facts();
 			Unranked unranked = Obj("Main Camera").AddComponent<Unranked>();
 			Obj("Button_Play_Unranked").AddComponent<Button>().onClick.AddListener(unranked.unranked_match_queue);
+			Obj("Back").AddComponent<Button>().onClick.AddListener(unranked.back);
 		};
 		Engine.Scenes["Ranked"] = () => {
 			Facts();
@@ -25,6 +26,7 @@ public static partial class Scenes
 			Obj("Button1_5").AddComponent<Button>().onClick.AddListener(ranked.ranked_match_queue1_5);
 			Obj("Button6_10").AddComponent<Button>().onClick.AddListener(ranked.ranked_match_queue6_10);
 			Obj("LeaderBoards").AddComponent<Button>().onClick.AddListener(ranked.showLeaderboards);
+			SlideMenu();
 		};
 		Engine.Scenes["BattleLoader"] = () => {
 			Obj("SceneLoader");

@@ -109,6 +109,17 @@ public class VersusTests : GameTest
 		Assert.Equal(25000 + Reward(end), Account(Rex).Coins);
 	}
 
+	[Fact]
+	public void EachQueueScreenLeadsBackToMain()
+	{
+		LogInAndOpen("unranked", Rex, "roar123");
+		Do("click Button_Play_Unranked");
+		Assert.Contains("scene: Main", Do("click Back"));
+		Assert.DoesNotContain(server.Queues.Values, q => q.Contains("101"));
+		Do("call MainMenu ranked");
+		Assert.Contains("scene: Main", Do("click Menu_MainMenu"));
+	}
+
 	[Theory]
 	[InlineData(0, "Button0", "Buttonx", "Button1_5")]
 	[InlineData(3, "Button1_5", "Buttonx", "Button0")]
