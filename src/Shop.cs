@@ -992,6 +992,7 @@ public class Shop : MonoBehaviour
 			Gems2.enabled=true;
 			// cancelPurchasePack also closes the confirm panel and shows the shop currency sprite
 			// again.
+			givingCardsOne=false;
 			inputEnabled=true;
 			cancelPurchasePack();
 		}

@@ -63,6 +63,18 @@ public class ShopTests : GameTest
 		Assert.Contains("GemsText: 200", screen);
 	}
 
+	[Fact]
+	public void AfterARevealLeftToRunTheNextPacksFirstClickShowsCardsOneToThree()
+	{
+		LogInAndOpen("shop", "rex@example.com", "roar123");
+		BuyPack(7);
+		Do("wait 20");
+		BuyPack(7);
+		string screen = Do("click Canvas_1");
+		Assert.Contains("[Canvas_1]", screen);
+		Assert.DoesNotContain("[Canvas_4]", screen);
+	}
+
 	[Theory]
 	[InlineData(5, "Not enough coins")]
 	[InlineData(10, "Not enough gems")]
