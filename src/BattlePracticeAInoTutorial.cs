@@ -139,6 +139,9 @@ public class BattlePracticeAInoTutorial : MonoBehaviour
 					if (player1cardchoice != "0") {
 						cardSelect = false;
 						playerSelectedCard ();
+					} else {
+						cardSelect = false;
+						AutoSelectPlayerCard ();
 					}
 					
 				}

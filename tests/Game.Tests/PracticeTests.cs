@@ -117,6 +117,16 @@ public class PracticeTests : GameTest
 		Assert.Contains("scene: Main", LogInAndOpen("practice", "rex@example.com", "roar123"));
 	}
 
+	[Fact]
+	public void OpeningTimerPicksACardWhenNoneIsChosen()
+	{
+		Assert.Contains("[Canvas_CardSelect]", LogInAndOpen("practice", "rex@example.com", "roar123"));
+		string screen = Do("wait 30");
+		Assert.DoesNotContain("[Canvas_CardSelect]", screen);
+		Assert.Contains("[Canvas_CardCompare]", screen);
+		Assert.NotEqual("0", Library.strings["p1cselected"]);
+	}
+
 	[Theory]
 	[InlineData(Strong, Weak, "Spike", 14, 0, "VICTORY")]
 	[InlineData(Weak, Strong, "AI", 0, 14, "DEFEAT")]
