@@ -393,6 +393,8 @@ public class Deck : MonoBehaviour {
 			mytexts = thisCard.GetComponentsInChildren<Text> ();
 			mytexts [0].text = string.Empty;
 			mytexts [1].text = "0";
+			thisCard.GetComponent<InspectCardsDeck> ().enabled = false;
+			thisCard.GetComponent<DeckSwapImageMove>().enabled = false;
 		}
 
 		for (int i = 1; i < 80; i++) {

@@ -151,6 +151,7 @@ public class CollectionDeckTests : GameTest
 		LogInAndOpen("deck", Rex, "roar123");
 		Do("call Deck clearDeck");
 		Assert.Equal(new[] { "", "0", "1" }, Texts("deck1"));
+		Assert.DoesNotContain("[Canvas_Card_Details]", Do("click deck1"));
 		Do("drag dino01 deck1");
 		Do("drag dino02 deck2");
 		string screen = Do("call SlideMenuToggle collection");
