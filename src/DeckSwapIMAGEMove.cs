@@ -39,6 +39,7 @@ public class DeckSwapImageMove : ScrollRect
                 MovingDino = GameObject.Find("MovingDino");
                 DeckSwapCards Swap = MovingDino.GetComponent<DeckSwapCards>();
                
+                Swap.enabled = true;
                 setMovingDinoDetails();
                   GameObject movingcanvas = GameObject.Find("Canvas_movingDino");
                 Canvas cancanvas = movingcanvas.GetComponent<Canvas>();

@@ -111,6 +111,18 @@ public class CollectionDeckTests : GameTest
 	}
 
 	[Fact]
+	public void ASwapBetweenRowsLeavesTheNextSwapWorking()
+	{
+		LogInAndOpen("deck", Rex, "roar123");
+		Do("drag deck1 deck7");
+		Assert.Equal(new[] { "Level 2", "7", "1" }, Texts("deck1"));
+		Assert.Equal(new[] { "Level 2", "1", "7" }, Texts("deck7"));
+		Do("drag deck1 deck2");
+		Assert.Equal(new[] { "Level 2", "7", "2" }, Texts("deck2"));
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
 	public void FiltersKeepARarityOrTheUpgradableCardsAndSortByAStat()
 	{
 		Account(Rex).CardLevel[2] = 10;
