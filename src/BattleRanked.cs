@@ -1395,6 +1395,7 @@ public class BattleRanked : MonoBehaviour {
             else
             {
                 Debug.Log("something has gone wrong, cheater?");
+                winner = y.text;
             }
 
             setGameTurns();

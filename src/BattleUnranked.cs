@@ -1696,6 +1696,7 @@ public class BattleUnranked : MonoBehaviour
             else
             {
                 Debug.Log("something has gone wrong, cheater?");
+                winner = p.text;
             }
 
 

@@ -210,6 +210,23 @@ public class VersusTests : GameTest
 	}
 
 	[Theory]
+	[InlineData(1, "Spike's  / Turn")]
+	[InlineData(2, "Fern's  / Turn")]
+	public void AfterADrawnSelectionBothTakeTheStarterTheServerRecordedFirst(int starter, string shown)
+	{
+		for (int s = 0; s < 3; s++) {
+			Account(Rex).Deck[s] = Account(Tara).Deck[s] = 4;
+		}
+		Account(Rex).CardLevel[4] = Account(Tara).CardLevel[4] = 1;
+		Match m = server.CreateMatch("unranked", Account(Rex), Account(Tara));
+		m.Selected[2] = "1";
+		LogIn(Rex, "roar123");
+		Fern("selectwinnerrecord", 1, "selectwinner", starter.ToString());
+		Do("click CardSelect1");
+		Assert.Contains(shown, Do("wait 8"));
+	}
+
+	[Theory]
 	[InlineData(17, 1)]
 	[InlineData(4, 3)]
 	[InlineData(12, 2)]
