@@ -1,13 +1,12 @@
 // Stand-in of the game's server (not the real one): title screen, login, the account snapshot
-// (gamedata), tutorial steps, deck, card upgrades, referrals, promo codes and daily rewards
-// (protocol.md sections 3 and 4).
+// (gamedata), tutorial steps, deck, card upgrades, referrals, promo codes and daily rewards.
 using System.Globalization;
 
 namespace GameServerStandIn;
 
 public partial class GameServer
 {
-    // ---- 3.1 checkversion: maintenance:..|eta:..|message:..|version:ok|wrong
+    // ---- checkversion: maintenance:..|eta:..|message:..|version:ok|wrong
     string CheckVersion(Form f)
     {
         var v = State.Version;
@@ -15,7 +14,7 @@ public partial class GameServer
         return $"maintenance:{v.Maintenance}|eta:{v.Eta}|message:{v.Message}|version:{version}";
     }
 
-    // ---- 3.2 login: login-is-SuccessFul | Email not registered | wrong password
+    // ---- login: login-is-SuccessFul | Email not registered | wrong password
     string Login(Form f)
     {
         var p = State.ByEmail(f["Email"]);
@@ -23,10 +22,10 @@ public partial class GameServer
         return p.Password == f["Password"] ? "login-is-SuccessFul" : "wrong password";
     }
 
-    // ---- 3.3 forgot: sent | notfound (no state change)
+    // ---- forgot: sent | notfound (no state change)
     string Forgot(Form f) => State.ByEmail(f["UserEmail"]) != null ? "sent" : "notfound";
 
-    // ---- 3.4 gamedata: the account snapshot, one record (1487 fields + 3 per referral)
+    // ---- gamedata: the account snapshot, one record (1487 fields + 3 per referral)
     string GameData(Form f)
     {
         var p = State.ByEmail(f["UserEmail"]);
@@ -36,7 +35,7 @@ public partial class GameServer
     }
 
     /// <summary>
-    /// The gamedata record. Order matters for the client's first-match parser (protocol 1.4):
+    /// The gamedata record. Order matters for the client's first-match parser:
     /// id: comes before fightid:, and each ranked* field before its unranked* twin.
     /// </summary>
     public string BuildGameData(Player p)
@@ -132,7 +131,7 @@ public partial class GameServer
         p.DailyPlayedPvp = 0;
     }
 
-    // ---- 4.1 justregistered: tutorial steps; success | nametaken | fail
+    // ---- justregistered: tutorial steps; success | nametaken | fail
     string JustRegistered(Form f)
     {
         var p = State.ById(f["ID"]);
@@ -183,7 +182,7 @@ public partial class GameServer
         }
     }
 
-    // ---- 4.2 savedeck: deck1..deck30 (not padded); reply text is ignored by the client
+    // ---- savedeck: deck1..deck30 (not padded); reply text is ignored by the client
     string SaveDeck(Form f)
     {
         var p = State.ById(f["ID"]);
@@ -199,7 +198,7 @@ public partial class GameServer
         return "saved";
     }
 
-    // ---- 4.3 upgradecard: success | alreadylevelten | fail
+    // ---- upgradecard: success | alreadylevelten | fail
     string UpgradeCard(Form f)
     {
         var p = State.ById(f["ID"]);
@@ -222,7 +221,7 @@ public partial class GameServer
         return "success";
     }
 
-    // ---- 4.4 referrals: submitreferrer / claimreferral; success | invalid
+    // ---- referrals: submitreferrer / claimreferral; success | invalid
     string Referrals(Form f)
     {
         var p = State.ById(f["ID"]);
@@ -259,10 +258,10 @@ public partial class GameServer
     long ReferralReward() =>
         long.Parse(State.ShopById(2).Cost, CultureInfo.InvariantCulture);
 
-    // ---- 4.5 prmosubmitted: "5,000 Coins Added" | Promo already redeemed | Invalid Code
+    // ---- prmosubmitted: "5,000 Coins Added" | Promo already redeemed | Invalid Code
     string Promo(Form f)
     {
-        var p = State.ById(f["id"]); // lower-case id (protocol 9.10)
+        var p = State.ById(f["id"]); // lower-case id
         if (p == null) return "Invalid Code";
         string code = f["promocode"].Trim();
         var promo = State.Promos.FirstOrDefault(x => string.Equals(x.Code, code, StringComparison.OrdinalIgnoreCase));
@@ -274,7 +273,7 @@ public partial class GameServer
         return string.Format(CultureInfo.InvariantCulture, "{0:n0} Coins Added", promo.Coins);
     }
 
-    // ---- 4.6 claimquest: echo the quest word | failed
+    // ---- claimquest: echo the quest word | failed
     string ClaimQuest(Form f)
     {
         var p = State.ById(f["ID"]);
@@ -299,7 +298,7 @@ public partial class GameServer
         }
     }
 
-    // ---- 4.7 claimdailyplay: the card id won | failed
+    // ---- claimdailyplay: the card id won | failed
     string ClaimDailyPlay(Form f)
     {
         var p = State.ById(f["ID"]);

@@ -1,11 +1,11 @@
 // Stand-in of the game's server (not the real one): player-against-player queues, matches and
-// their logs, the match against the computer, results and leaderboards (protocol.md section 6).
+// their logs, the match against the computer, results and leaderboards.
 // The clients decide every round; this stand-in pairs, stores and relays (the first write counts).
 using System.Globalization;
 
 namespace GameServerStandIn;
 
-/// <summary>One log entry (protocol 6.5): entry 0 is the selection round, entry t round t.</summary>
+/// <summary>One log entry: entry 0 is the selection round, entry t round t.</summary>
 public class LogEntry
 {
     public int Turn { get; set; }
@@ -22,7 +22,7 @@ public class LogEntry
     public int Winner { get; set; }
 }
 
-/// <summary>One match (protocol 8.4). Side 1 and side 2; a side whose Id is ComputerId is the computer.</summary>
+/// <summary>One match. Side 1 and side 2; a side whose Id is ComputerId is the computer.</summary>
 public class Match
 {
     public long Id { get; set; }
@@ -142,7 +142,7 @@ public partial class GameServer
         }
     }
 
-    // ---- 6.1 queue: ID, gametype, queuetype queue|checking|cancel; queue:queued|matchmade|cancelled|count:n
+    // ---- queue: ID, gametype, queuetype queue|checking|cancel; queue:queued|matchmade|cancelled|count:n
     string Queue(Form f)
     {
         var p = State.ById(f["ID"]);
@@ -180,7 +180,7 @@ public partial class GameServer
         }
     }
 
-    // ---- 6.2 aimatch: ID, gametype=unranked; successful (a match against the computer) | noai
+    // ---- aimatch: ID, gametype=unranked; successful (a match against the computer) | noai
     string AiMatch(Form f)
     {
         var p = State.ById(f["ID"]);
@@ -189,7 +189,7 @@ public partial class GameServer
         return "successful";
     }
 
-    // ---- 6.4 battleconnect: ID; the caller's current match, one record
+    // ---- battleconnect: ID; the caller's current match, one record
     string BattleConnect(Form f)
     {
         var p = State.ById(f["ID"]);
@@ -222,7 +222,7 @@ public partial class GameServer
         return string.Join("|", fields);
     }
 
-    // ---- 6.5 fetchbattlelog: MatchID; one record per log entry, each ended by ';'
+    // ---- fetchbattlelog: MatchID; one record per log entry, each ended by ';'
     string FetchBattleLog(Form f)
     {
         long id = long.TryParse(f["MatchID"], NumberStyles.Integer, CultureInfo.InvariantCulture, out var n) ? n : 0;
@@ -232,7 +232,7 @@ public partial class GameServer
             + $"|p1cn:{e.P1Card}|p1cs:{e.P1Stat}|p2cn:{e.P2Card}|p2cs:{e.P2Stat}|winner:{N(e.Winner)};"));
     }
 
-    // ---- 6.6 battleupdate: ID, gametype, updatetype, turn (+ fields per updatetype)
+    // ---- battleupdate: ID, gametype, updatetype, turn (+ fields per updatetype)
     string BattleUpdate(Form f)
     {
         var p = State.ById(f["ID"]);
@@ -295,7 +295,7 @@ public partial class GameServer
         return m.Selected[other];
     }
 
-    // ---- 6.7 battleover: ID, winner (1, 2, 3 = draw), optional videowatched; reply ok
+    // ---- battleover: ID, winner (1, 2, 3 = draw), optional videowatched; reply ok
     string BattleOver(Form f)
     {
         var p = State.ById(f["ID"]);
@@ -330,7 +330,7 @@ public partial class GameServer
         return "ok";
     }
 
-    // ---- 6.3 fetchleaderboard: ID; the caller's score and position and the top ten of each ladder
+    // ---- fetchleaderboard: ID; the caller's score and position and the top ten of each ladder
     string FetchLeaderboard(Form f)
     {
         var p = State.ById(f["ID"]);

@@ -137,7 +137,7 @@ public class Player
     public int PlayerVip { get; set; }
     public long Coins { get; set; }
     public long Gems { get; set; }
-    /// <summary>Tutorial step (protocol 8.2): 1 new, 0 done, 2..6 and 11..13 in a tutorial.</summary>
+    /// <summary>Tutorial step: 1 new, 0 done, 2..6 and 11..13 in a tutorial.</summary>
     public int JustRegistered { get; set; }
     /// <summary>0 = no PvP today, 1 = played, 2 = day claimed.</summary>
     public int DailyPlayedPvp { get; set; }

@@ -1,17 +1,17 @@
 // Stand-in of the game's server (not the real one): the result of a practice match against the
-// computer, unityttdinobattleoverai.php (protocol.md section 7). The match itself runs on the client.
+// computer, unityttdinobattleoverai.php. The match itself runs on the client.
 namespace GameServerStandIn;
 
 public partial class GameServer
 {
-    // ---- 7 battleoverai: ID, winner (1 human, 2 computer, 3 draw), optional videowatched; reply ok
+    // ---- battleoverai: ID, winner (1 human, 2 computer, 3 draw), optional videowatched; reply ok
     string BattleOverAi(Form f)
     {
         var p = State.ById(f["ID"]);
         if (p == null) return "error";
         int winner = f.Int("winner") ?? 0;
         if (winner is < 1 or > 3)
-            return "ok"; // winner 0: BattleUnranked's ad-failed PvP report (protocol 9.5); the PvP result belongs to battleover
+            return "ok"; // winner 0: BattleUnranked's ad-failed PvP report; the PvP result belongs to battleover
         bool won = winner != 2; // a draw pays as a win
         if (p.JustRegistered == 3 || p.JustRegistered == 11)
         {

@@ -1,6 +1,6 @@
 // Stand-in of the game's server (not the real one): the shop — card packs for coins or gems, the
 // real-money coin purchase (answers unpaid unless a test says otherwise) and the coin balance
-// refresh (protocol.md section 5).
+// refresh.
 using System.Globalization;
 
 namespace GameServerStandIn;
@@ -13,7 +13,7 @@ public partial class GameServer
         ["Common"] = "white", ["Uncommon"] = "green", ["Rare"] = "blue", ["Epic"] = "purple", ["Legendary"] = "orange",
     };
 
-    // ---- 5.1 purchasepack: result:success|reason:coinpack|gempack|image:..|card1:..|amount1:..|..|card6:..|amount6:..
+    // ---- purchasepack: result:success|reason:coinpack|gempack|image:..|card1:..|amount1:..|..|card6:..|amount6:..
     //      or result:failed|reason:<text>|image:none
     string PurchasePack(Form f)
     {
@@ -62,7 +62,7 @@ public partial class GameServer
 
     static string Refused(string reason) => $"result:failed|reason:{reason}|image:none";
 
-    // ---- 5.2 purchasecoins (real money): "Purchase Success" only when CoinPurchasePaid, else "Purchase Failed"
+    // ---- purchasecoins (real money): "Purchase Success" only when CoinPurchasePaid, else "Purchase Failed"
     string PurchaseCoins(Form f)
     {
         var p = State.ById(f["ID"]);
@@ -83,7 +83,7 @@ public partial class GameServer
         return vip;
     }
 
-    // ---- 5.3 coinsupdate: the stored coin balance as a plain number
+    // ---- coinsupdate: the stored coin balance as a plain number
     string CoinsUpdate(Form f)
     {
         var p = State.ById(f["ID"]);
