@@ -1907,15 +1907,14 @@ public class Collection : MonoBehaviour {
 		// UpgradeTheCard are drawn before counting starts.
 		yield return 0;
 		// The loop keeps adding the interval until lower passes higher, so each stat takes about
-		// 21 ticks of 0.03625 s, roughly 0.76 s. A stat whose interval is 0 never passes higher
-		// and would keep this loop running.
-		while (cardstat1_higher >= cardstat1_lower)
+		// 21 ticks of 0.03625 s, roughly 0.76 s. A stat whose interval is 0 is not animated.
+		while (cardstat1_interval > 0 && cardstat1_higher >= cardstat1_lower)
 		{
 			yield return new WaitForSeconds (0.03625f);
 			cardstat1_lower = cardstat1_lower + cardstat1_interval;
 			cardtexts[3].text = "<color=#24942DFF><B>"+string.Format("{0:n}", cardstat1_lower) +"</B></color>";
 		}
-		while (cardstat2_higher >= cardstat2_lower)
+		while (cardstat2_interval > 0 && cardstat2_higher >= cardstat2_lower)
 		{
 			yield return new WaitForSeconds (0.03625f);
 			cardstat2_lower = cardstat2_lower + cardstat2_interval;
@@ -1932,13 +1931,13 @@ public class Collection : MonoBehaviour {
 				cardtexts[7].text = "<color=#24942DFF><B>"+string.Format("{0:n}", cardstat3_lower) +"</B></color>";
 			}
 		}
-		while (cardstat4_higher >= cardstat4_lower)
+		while (cardstat4_interval > 0 && cardstat4_higher >= cardstat4_lower)
 		{
 			yield return new WaitForSeconds (0.03625f);
 			cardstat4_lower = cardstat4_lower + cardstat4_interval;
 			cardtexts[9].text = "<color=#24942DFF><B>"+string.Format("{0:n}", cardstat4_lower) +"</B></color>";
 		}
-		while (cardstat5_higher >= cardstat5_lower)
+		while (cardstat5_interval > 0 && cardstat5_higher >= cardstat5_lower)
 		{
 			yield return new WaitForSeconds (0.03625f);
 			cardstat5_lower = cardstat5_lower + cardstat5_interval;
