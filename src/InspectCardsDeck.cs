@@ -17,9 +17,8 @@ public class InspectCardsDeck : MonoBehaviour, IPointerClickHandler, IPointerDow
 	public void OnPointerClick (PointerEventData eventData)
 	{
 		Debug.Log("Card clicked was: " + eventData.pointerPress.name);
-		// The card is looked up again by its name, so two cards with the same name in the scene
-		// resolve to whichever one Find returns first.
-		GameObject cardname = GameObject.Find(eventData.pointerPress.name);
+		// The clicked card itself is used, so cards that share a name resolve to the one clicked.
+		GameObject cardname = eventData.pointerPress;
 		Text[] cardthings = cardname.GetComponentsInChildren<Text>();
 		// The second Text under the clicked card has to hold the card's number as an integer
 		// string; the parse further down throws on anything else.
