@@ -26,6 +26,9 @@ public static partial class Scenes
 			login.email.AddComponent<InputField>();
 			login.password.AddComponent<InputField>();
 			login.emailforgot.AddComponent<InputField>();
+			// The remember toggle starts on, as a toggle made from Unity's menu does.
+			login.remember = Obj("Remember").AddComponent<Toggle>();
+			login.remember.isOn = true;
 		};
 		Engine.Scenes["LoggingIn"] = () => {
 			Obj("SceneLoader");

@@ -130,7 +130,10 @@ public class Login : MonoBehaviour
             
             if (w.text == "login-is-SuccessFul")
             {
-                Save();
+                if (remember.isOn)
+                    Save();
+                else
+                    ClearSave();
 
             }
             else

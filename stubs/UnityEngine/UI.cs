@@ -118,7 +118,16 @@ namespace UnityEngine.UI
         }
     }
 
-    public class Toggle : Selectable { }
+    public class Toggle : Selectable, IPointerClickHandler
+    {
+        public bool isOn { get; set; }
+
+        // As Unity's Toggle: a click on an active, enabled, interactable toggle flips it.
+        public virtual void OnPointerClick(PointerEventData eventData)
+        {
+            if (isActiveAndEnabled && interactable) isOn = !isOn;
+        }
+    }
 
     public class InputField : Selectable
     {

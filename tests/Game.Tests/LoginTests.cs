@@ -61,6 +61,17 @@ public class LoginTests : GameTest
 	}
 
 	[Fact]
+	public void WithRememberSwitchedOffTheNextStartShowsNoCredentials()
+	{
+		Do("click Remember");
+		Assert.Contains("scene: Main", LogIn("rex@example.com", "roar123"));
+		Restart();
+		string screen = Do("show");
+		Assert.DoesNotContain("rex@example.com", screen);
+		Assert.DoesNotContain("roar123", screen);
+	}
+
+	[Fact]
 	public void ServerDownShowsTheServerError()
 	{
 		server.Stop();
