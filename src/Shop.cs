@@ -829,23 +829,27 @@ public class Shop : MonoBehaviour
 	}	
 	/// <summary>
 	/// Flips card currentCard, then hands off to animateSparkles, which moves to the next card. The
-	/// two coroutines call each other until card 6. Empty slots skip the flip and go straight on.
+	/// two coroutines call each other until card 6. Empty slots skip the flip and go on after a
+	/// frame, so each stored handle is still running when a click stops it.
 	/// </summary>
 	IEnumerator animateCardsAwarded()
 	{
-		givingCardsOne=true;
+		givingCardsOne=currentCard<=3;
+		givingCardsTwo=currentCard>3;
 		int i=currentCard;
 		string prizecardnumber="packcard"+i;
 		if (GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[prizecardnumber]=="blank")
 		{
-			StartCoroutine(animateSparkles());
+			yield return 0;
+			co=StartCoroutine(animateSparkles());
 		}
 		else
 		{
 			string prizepackamount="packamount"+i;
 			if (GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[prizepackamount]=="0")
 			{
-				StartCoroutine(animateSparkles());
+				yield return 0;
+				co=StartCoroutine(animateSparkles());
 			}
 			else
 			{
@@ -909,20 +913,22 @@ public class Shop : MonoBehaviour
 		}
 	}
 	/// <summary>
-	/// Holds a shown card's effect for 1.5 s and then turns it off. Empty slots continue at once.
-	/// The effect is found by name, which works only because it was just set active.
+	/// Holds a shown card's effect for 1.5 s and then turns it off. Empty slots continue after a
+	/// frame. The effect is found by name, which works only because it was just set active.
 	/// </summary>
 	IEnumerator animateSparkles()
 	{
 		string currentCardcardnumber="packcard"+currentCard;
 		if (GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[currentCardcardnumber]=="blank")
 		{
+			yield return 0;
 		}
 		else
 		{
 			string prizepackamount="packamount"+currentCard;
 			if (GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[prizepackamount]=="0")
 			{
+				yield return 0;
 			}
 			else
 			{
@@ -993,6 +999,7 @@ public class Shop : MonoBehaviour
 			// cancelPurchasePack also closes the confirm panel and shows the shop currency sprite
 			// again.
 			givingCardsOne=false;
+			givingCardsTwo=false;
 			inputEnabled=true;
 			cancelPurchasePack();
 		}
@@ -1917,6 +1924,8 @@ public class Shop : MonoBehaviour
 	/// </summary>
 	IEnumerator tutorialCardsAwarded()
 	{
+		givingTutorialCardsOne=currentCard<=3;
+		givingTutorialCardsTwo=currentCard>3;
 		int i=currentCard;
 		int nombre=i;
 		string justregistered=GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["justregistered"];
@@ -1927,6 +1936,7 @@ public class Shop : MonoBehaviour
 		string prizecardnumber="tutorialpackcard"+nombre;
 		if (GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[prizecardnumber]=="blank")
 		{
+			yield return 0;
 			co=StartCoroutine(tutorialSparkles());
 		}
 		else
@@ -1934,6 +1944,7 @@ public class Shop : MonoBehaviour
 			string prizepackamount="tutorialpackamount"+nombre;
 			if (GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[prizepackamount]=="0")
 			{
+				yield return 0;
 				co=StartCoroutine(tutorialSparkles());
 			}
 			else
@@ -2008,12 +2019,14 @@ public class Shop : MonoBehaviour
 		string currentCardcardnumber="tutorialpackcard"+nombre;
 		if (GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[currentCardcardnumber]=="blank")
 		{
+			yield return 0;
 		}
 		else
 		{
 			string prizepackamount="tutorialpackamount"+nombre;
 			if (GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[prizepackamount]=="0")
 			{
+				yield return 0;
 			}
 			else
 			{

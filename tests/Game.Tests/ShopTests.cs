@@ -64,6 +64,18 @@ public class ShopTests : GameTest
 	}
 
 	[Fact]
+	public void AClickWhileCardsFourToSixFlipShowsThemFaceUp()
+	{
+		server.Rng = new System.Random(5);
+		LogInAndOpen("shop", "rex@example.com", "roar123");
+		BuyPack(8);
+		Assert.Contains("CardAwarded5[4] (sprite)", Do("wait 9"));
+		string screen = Do("click Canvas_4");
+		Assert.Contains("[Canvas_4]", screen);
+		Assert.DoesNotContain("CardAwarded5[4] (sprite)", screen);
+	}
+
+	[Fact]
 	public void AfterARevealLeftToRunTheNextPacksFirstClickShowsCardsOneToThree()
 	{
 		LogInAndOpen("shop", "rex@example.com", "roar123");
