@@ -134,9 +134,10 @@ public class SlideMenuToggle : MonoBehaviour {
             theDistance = (int)286;
             theDistance = (int)426;
         }
-        // Targets are relative to the current position, so toggling during a slide shifts the end
-        // point from wherever the panel is at that moment.
+        // Targets are relative to the current position; toggling during a slide measures the end
+        // point from the pending target instead.
         Menu = GameObject.Find("SlidingMenuPanel");
+        float baseX = menuMove ? finalPosition.x : Menu.transform.position.x;
         startTime = Time.time;
         if (menuVisible == true)
         {
@@ -147,7 +148,7 @@ public class SlideMenuToggle : MonoBehaviour {
             }
             SlidingMenuBackground_Image.enabled = false;
             menuVisible = false;
-            float endPosition = Menu.transform.position.x - theDistance;
+            float endPosition = baseX - theDistance;
             finalPosition = new Vector3(endPosition, Menu.transform.position.y, Menu.transform.position.z);
             menuMove = true;
         }
@@ -160,7 +161,7 @@ public class SlideMenuToggle : MonoBehaviour {
             }
             SlidingMenuBackground_Image.enabled = true;
             menuVisible = true;
-            float endPosition = Menu.transform.position.x + theDistance;
+            float endPosition = baseX + theDistance;
             finalPosition = new Vector3(endPosition, Menu.transform.position.y, Menu.transform.position.z);
             menuMove = true;
         }

@@ -38,6 +38,19 @@ public class MenuTests : GameTest
 		Assert.True(Engine.QuitRequested);
 	}
 
+	[Fact]
+	public void ASecondToggleDuringTheSlideReturnsThePanelToWhereItStarted()
+	{
+		LogIn("rex@example.com", "roar123");
+		Transform panel = GameObject.Find("SlidingMenuPanel").transform;
+		float closedX = panel.position.x;
+		Engine.Click(GameObject.Find("Toggle"));
+		Engine.Run(0.1f);
+		Assert.NotInRange(panel.position.x, closedX - 5, closedX + 5);
+		Do("click Toggle");
+		Assert.InRange(panel.position.x, closedX - 5, closedX + 5);
+	}
+
 	[Theory]
 	[InlineData("rex@example.com", "roar123", "Unranked")]
 	[InlineData("newbie@example.com", "hatch789", "Main")]
