@@ -363,6 +363,12 @@ public class Unranked : MonoBehaviour
                 unranked_match_queue();
             }
         }
+        else
+        {
+            // The request failed, so polling and the offer timer carry on in the current queue.
+            nextActionTime = Time.time;
+            Queued = true;
+        }
 
     }
 

@@ -110,6 +110,16 @@ public class VersusTests : GameTest
 	}
 
 	[Fact]
+	public void AFailedComputerMatchRequestLeavesThePlayerQueued()
+	{
+		LogInAndOpen("unranked", Rex, "roar123");
+		Do("click Button_Play_Unranked");
+		Do("wait 28");
+		server.Stop();
+		Assert.Contains("TimeQueuedTime: 00:4", Do("wait 12"));
+	}
+
+	[Fact]
 	public void EachQueueScreenLeadsBackToMain()
 	{
 		LogInAndOpen("unranked", Rex, "roar123");
