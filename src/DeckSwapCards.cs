@@ -92,6 +92,11 @@ public class DeckSwapCards : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
 
     public void OnEndDrag(PointerEventData eventData)
     {
+        this.transform.SetParent(parentToReturnTo);
+        this.transform.SetSiblingIndex(placeholder.transform.GetSiblingIndex());
+        GetComponent<CanvasGroup>().blocksRaycasts = true;
+        Destroy(placeholder);
+
         Vector3 newOne = transform.localPosition;
         newOne.y = 0;
         transform.localPosition = newOne;
