@@ -87,13 +87,13 @@ public class SlideMenuToggle : MonoBehaviour {
             if (menuVisible == true)
             {
                 //menu moves to right
-                float deck = finalPosition.x - Menu.transform.position.x;
+                float distance = finalPosition.x - Menu.transform.position.x;
                 elapsedTime = Time.time - startTime;
-                Menu.transform.position = Vector3.MoveTowards(Menu.transform.position, finalPosition, elapsedTime * deck * 0.75f);
-                deck = finalPosition.x - Menu.transform.position.x;
+                Menu.transform.position = Vector3.MoveTowards(Menu.transform.position, finalPosition, elapsedTime * distance * 0.75f);
+                distance = finalPosition.x - Menu.transform.position.x;
                 // Movement stops once within 5 units of the target rather than exactly on it, so
                 // the menu can rest up to 5 units short.
-                if (deck < 5f)
+                if (distance < 5f)
                 {
                     menuMove = false;
                     GameObject Button = GameObject.Find("Toggle");
@@ -104,11 +104,11 @@ public class SlideMenuToggle : MonoBehaviour {
             else
             {
                 //menu moves to left
-                float deck = Menu.transform.position.x - finalPosition.x;
+                float distance = Menu.transform.position.x - finalPosition.x;
                 elapsedTime = Time.time - startTime;
-                Menu.transform.position = Vector3.MoveTowards(Menu.transform.position, finalPosition, elapsedTime * deck * 0.75f);
-                deck = Menu.transform.position.x - finalPosition.x;
-                if (deck < 5f)
+                Menu.transform.position = Vector3.MoveTowards(Menu.transform.position, finalPosition, elapsedTime * distance * 0.75f);
+                distance = Menu.transform.position.x - finalPosition.x;
+                if (distance < 5f)
                 {
                     menuMove = false;
                     GameObject Button = GameObject.Find("Toggle");
@@ -125,14 +125,14 @@ public class SlideMenuToggle : MonoBehaviour {
     /// </summary>
     public void toggleMenu()
     {
-        int theDistance = (int)91;
-        theDistance = (int)97;
+        int theDistance = 91;
+        theDistance = 97;
         Scene scene = SceneManager.GetActiveScene();
         string sceneName = scene.name;
         if (sceneName == "Deck")
         {
-            theDistance = (int)286;
-            theDistance = (int)426;
+            theDistance = 286;
+            theDistance = 426;
         }
         // Targets are relative to the current position; toggling during a slide measures the end
         // point from the pending target instead.
