@@ -12,7 +12,7 @@ using System;
 /// </summary>
 public class BattleLoader : MonoBehaviour
 {
-    private GameObject laodingscreen;
+    private GameObject loadingscreen;
     private Text loadingText;
     string[] playerDetails;
     public string[] messagesDetails;
@@ -38,8 +38,8 @@ public class BattleLoader : MonoBehaviour
     {
         // Requires an object named "SceneLoader" with a Text in its children to exist in the
         // scene. GameObject.Find returns null if it is missing.
-        laodingscreen = GameObject.Find("SceneLoader");
-        loadingText = laodingscreen.GetComponentInChildren<Text>();
+        loadingscreen = GameObject.Find("SceneLoader");
+        loadingText = loadingscreen.GetComponentInChildren<Text>();
         // Random.Range with int arguments excludes the maximum, so any index from 0 to
         // Descriptions.Length - 1 can be picked. Repeated entries make that tip more likely to be
         // shown.

@@ -8,7 +8,7 @@ public class LoggingIn : MonoBehaviour {
 
 	//Declaration of things
 
-	private GameObject laodingscreen;
+	private GameObject loadingscreen;
 	private Text loadingText;
 	private string[] playerDetails;
 
@@ -37,10 +37,10 @@ public class LoggingIn : MonoBehaviour {
 
 		//Assign game objects
 
-		laodingscreen = GameObject.Find("SceneLoader");
+		loadingscreen = GameObject.Find("SceneLoader");
 		// This needs a "SceneLoader" object with a Text in it or one of its children. Otherwise
 		// Find or GetComponentInChildren returns null and the next line throws.
-		loadingText = laodingscreen.GetComponentInChildren<Text>();
+		loadingText = loadingscreen.GetComponentInChildren<Text>();
 
 		//Assign a random description
 
