@@ -56,7 +56,7 @@ public class Ranked : MonoBehaviour {
     private Text TimeQueuedTitletext;
 
 
-    GameObject gameObject;
+    GameObject RankedtextObject;
 
     int playervip;
     /// <summary>
@@ -73,8 +73,8 @@ public class Ranked : MonoBehaviour {
     // Use this for initialization
     void Start()
     {
-        gameObject = GameObject.Find("Ranked");
-        Rankedtext = gameObject.GetComponent<Text>();
+        RankedtextObject = GameObject.Find("Ranked");
+        Rankedtext = RankedtextObject.GetComponent<Text>();
 
         // Buttons setup
         GameObject Buttondefault0Obj = GameObject.Find("Button0");

@@ -31,14 +31,14 @@ public class Unranked : MonoBehaviour
 	
     bool SufficientDeck = true;
     Text UnRankedtext;
-    GameObject gameObject;
+    GameObject UnRankedtextObject;
 
 	private float stillQueued;
 
 	void Start()
 	{
-        gameObject = GameObject.Find("UnrankedText");
-        UnRankedtext = gameObject.GetComponent<Text>();
+        UnRankedtextObject = GameObject.Find("UnrankedText");
+        UnRankedtext = UnRankedtextObject.GetComponent<Text>();
 
         cardsInDeckCount();
 		Button_Play_Unranked = GameObject.Find("Button_Play_Unranked");
