@@ -3462,15 +3462,15 @@ public class BattlePracticeAI : MonoBehaviour
     void cardlevelcalc(int cardNumber, int cardLevel)
     {
 
-        string playernum = "card" + cardNumber;
-        double slotnumber = double.Parse(GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[playernum]);
+        string cardcountnameString = "card" + cardNumber;
+        double cardcount = double.Parse(GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[cardcountnameString]);
 
-        string p1cr = "card" + cardNumber + "cardrarity";
-        string playern1umber = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[p1cr];
+        string cardraritystring = "card" + cardNumber + "cardrarity";
+        string cardrarity = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[cardraritystring];
 
         cardsneeded = 1;
 
-        if (playern1umber == "white")
+        if (cardrarity == "white")
         {
             if (cardLevel >= 1)
             {
@@ -3526,7 +3526,7 @@ public class BattlePracticeAI : MonoBehaviour
         }
 
 
-        if (playern1umber == "green")
+        if (cardrarity == "green")
         {
             if (cardLevel >= 1)
             {
@@ -3582,7 +3582,7 @@ public class BattlePracticeAI : MonoBehaviour
         }
 
 
-        if (playern1umber == "blue")
+        if (cardrarity == "blue")
         {
             if (cardLevel >= 1)
             {
@@ -3637,7 +3637,7 @@ public class BattlePracticeAI : MonoBehaviour
             }
         }
 
-        if (playern1umber == "purple")
+        if (cardrarity == "purple")
         {
             if (cardLevel >= 1)
             {
@@ -3690,7 +3690,7 @@ public class BattlePracticeAI : MonoBehaviour
             }
         }
 
-        if (playern1umber == "orange")
+        if (cardrarity == "orange")
         {
             if (cardLevel >= 1)
             {

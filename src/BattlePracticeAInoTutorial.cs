@@ -2322,15 +2322,15 @@ public class BattlePracticeAInoTutorial : MonoBehaviour
 		//variables needed
 		//number of cards
 		//level of card to change the number of needed cards
-		string cardn = "card" + cardNumber;
-		double cardNumberd = double.Parse(GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[cardn]);
+		string cardcountnameString = "card" + cardNumber;
+		double cardcount = double.Parse(GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[cardcountnameString]);
 		
-		string cardl = "card" + cardNumber + "cardrarity";
-		string cardLevell = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[cardl];
+		string cardraritystring = "card" + cardNumber + "cardrarity";
+		string cardrarity = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[cardraritystring];
 		
 		cardsneeded = 1;
 		
-		if(cardLevell == "white"){
+		if(cardrarity == "white"){
 			if(cardLevel>=1){
 				cardsneeded = int.Parse(GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["needwhite1"]);
 				if(cardLevel>=2){
@@ -2362,7 +2362,7 @@ public class BattlePracticeAInoTutorial : MonoBehaviour
 				}
 			}
 		}
-		if(cardLevell == "green"){
+		if(cardrarity == "green"){
 			if(cardLevel>=1){
 				cardsneeded = int.Parse(GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["needgreen1"]);
 				if(cardLevel>=2){
@@ -2394,7 +2394,7 @@ public class BattlePracticeAInoTutorial : MonoBehaviour
 				}
 			}
 		}
-		if(cardLevell == "blue"){
+		if(cardrarity == "blue"){
 			if(cardLevel>=1){
 				cardsneeded = int.Parse(GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["needblue1"]);
 				if(cardLevel>=2){
@@ -2426,7 +2426,7 @@ public class BattlePracticeAInoTutorial : MonoBehaviour
 				}
 			}
 		}
-		if(cardLevell == "purple"){
+		if(cardrarity == "purple"){
 			if(cardLevel>=1){
 				cardsneeded = int.Parse(GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["needpurple1"]);
 				if(cardLevel>=2){
@@ -2458,7 +2458,7 @@ public class BattlePracticeAInoTutorial : MonoBehaviour
 				}
 			}
 		}
-		if(cardLevell == "orange"){
+		if(cardrarity == "orange"){
 			if(cardLevel>=1){
 				cardsneeded = int.Parse(GameObject.Find("Main Library").GetComponent<TheLibrary>().strings["needorange1"]);
 				if(cardLevel>=2){

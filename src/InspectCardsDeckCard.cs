@@ -65,8 +65,8 @@ public class InspectCardsDeckCard : MonoBehaviour, IPointerClickHandler, IPointe
         string cardstat4 = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[cardstringcardstat4];
         string cardstringcardstat5 = "card" + cardnumberint + "cardstat5";
         string cardstat5 = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[cardstringcardstat5];
-        string cardrarityconversionstring = "card" + cardnumberint;
-        double cardrarity = double.Parse(GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[cardrarityconversionstring]);
+        string cardcountnameString = "card" + cardnumberint;
+        double cardcount = double.Parse(GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[cardcountnameString]);
         // The level must be a plain integer string. It drives both the stat scaling and the
         // copies-needed table.
         int cardlevelint = int.Parse(cardlevel);
@@ -160,8 +160,8 @@ public class InspectCardsDeckCard : MonoBehaviour, IPointerClickHandler, IPointe
     /// </summary>
     void cardlevelcalc(int cardNumber, int cardLevel)
     {
-        string cardrarityconversionstring = "card" + cardNumber;
-        double cardrarity = double.Parse(GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[cardrarityconversionstring]);
+        string cardcountnameString = "card" + cardNumber;
+        double cardcount = double.Parse(GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[cardcountnameString]);
 
         string rarityboostervariable = "card" + cardNumber + "cardrarity";
         string boosterrarity = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[rarityboostervariable];
