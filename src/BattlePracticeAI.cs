@@ -787,7 +787,7 @@ public class BattlePracticeAI : MonoBehaviour
 
         string numcardnumber = "card" + cardnumber;
         // Must parse as a number even though the value is not used further.
-        double slotnumber = double.Parse(GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[numcardnumber]);
+        double cardcount = double.Parse(GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[numcardnumber]);
 
 
         int intCardLevel = int.Parse(cardLevel);
@@ -1761,7 +1761,7 @@ public class BattlePracticeAI : MonoBehaviour
 
 
             string numcardnumber = "card" + cardvalue;
-            double slotnumber = double.Parse(GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[numcardnumber]);
+            double cardcount = double.Parse(GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[numcardnumber]);
 
             cardLevel2 = int.Parse(cardLevel);
 
