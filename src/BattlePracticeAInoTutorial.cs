@@ -121,11 +121,11 @@ public class BattlePracticeAInoTutorial : MonoBehaviour
 				if (TimeLeft >= 0) {
 					CardSelectTimeLeftText.text = nexttimeleft;
 					if (TimeLeft > 14) {
-						CardSelectTimeLeftText.color = (Color)GameObject.Find ("Main Library").GetComponent<TheLibrary> ().colors ["black"];
+						CardSelectTimeLeftText.color = GameObject.Find ("Main Library").GetComponent<TheLibrary> ().colors ["black"];
 					} else if (TimeLeft > 9) {
-						CardSelectTimeLeftText.color = (Color)GameObject.Find ("Main Library").GetComponent<TheLibrary> ().colors ["orange"];
+						CardSelectTimeLeftText.color = GameObject.Find ("Main Library").GetComponent<TheLibrary> ().colors ["orange"];
 					} else {
-						CardSelectTimeLeftText.color = (Color)GameObject.Find ("Main Library").GetComponent<TheLibrary> ().colors ["red"];
+						CardSelectTimeLeftText.color = GameObject.Find ("Main Library").GetComponent<TheLibrary> ().colors ["red"];
 					}
 					string player1cselected = "p" + GameObject.Find ("Main Library").GetComponent<TheLibrary> ().strings ["playernumber"] + "cselected";
 					string player1cardchoice = GameObject.Find ("Main Library").GetComponent<TheLibrary> ().strings [player1cselected];
@@ -163,11 +163,11 @@ public class BattlePracticeAInoTutorial : MonoBehaviour
 				if (TimeLeft >= 0) {
 					CardCompareWinnerTimeLeftText.text = nexttimeleft;
 					if (TimeLeft > 14) {
-						CardCompareWinnerTimeLeftText.color = (Color)GameObject.Find ("Main Library").GetComponent<TheLibrary> ().colors ["black"];
+						CardCompareWinnerTimeLeftText.color = GameObject.Find ("Main Library").GetComponent<TheLibrary> ().colors ["black"];
 					} else if (TimeLeft > 9) {
-						CardCompareWinnerTimeLeftText.color = (Color)GameObject.Find ("Main Library").GetComponent<TheLibrary> ().colors ["orange"];
+						CardCompareWinnerTimeLeftText.color = GameObject.Find ("Main Library").GetComponent<TheLibrary> ().colors ["orange"];
 					} else {
-						CardCompareWinnerTimeLeftText.color = (Color)GameObject.Find ("Main Library").GetComponent<TheLibrary> ().colors ["red"];
+						CardCompareWinnerTimeLeftText.color = GameObject.Find ("Main Library").GetComponent<TheLibrary> ().colors ["red"];
 					}
 				} else {
 					gameTurn = false;
@@ -293,7 +293,7 @@ public class BattlePracticeAInoTutorial : MonoBehaviour
 						Text[] p1cardtexts = p1Card.GetComponentsInChildren<Text>();
 						Image[] p1cardimages = p1Card.GetComponentsInChildren<Image>();
 						p1cardimages [0].color = p1cardimages [0].color;
-						p1cardimages [1].color = (Color)GameObject.Find ("Main Library").GetComponent<TheLibrary> ().colors [p1cardraritycolour];
+						p1cardimages [1].color = GameObject.Find ("Main Library").GetComponent<TheLibrary> ().colors [p1cardraritycolour];
 						p1cardimages [2].color = p1cardimages [2].color;
 						p1cardimages [3].color = p1cardimages [3].color;
 						p1cardimages [4].sprite = Resources.Load<Sprite> ("Images/" + p1cardassetname);
@@ -464,7 +464,7 @@ public class BattlePracticeAInoTutorial : MonoBehaviour
 		Text[] p1cardtexts = p2Card2.GetComponentsInChildren<Text>();
 		Image[] p2cardimages = p2Card2.GetComponentsInChildren<Image>();
 		p2cardimages [0].color = p2cardimages [0].color;
-		p2cardimages [1].color = (Color)GameObject.Find ("Main Library").GetComponent<TheLibrary> ().colors [p1cardraritycolour];
+		p2cardimages [1].color = GameObject.Find ("Main Library").GetComponent<TheLibrary> ().colors [p1cardraritycolour];
 		p2cardimages [2].color = p2cardimages [2].color;
 		p2cardimages [3].color = p2cardimages [3].color;
 		p2cardimages [4].sprite = Resources.Load<Sprite> ("Images/" + p1cardassetname);
@@ -569,7 +569,7 @@ public class BattlePracticeAInoTutorial : MonoBehaviour
 			Text[] p2TableAI = p1Card3.GetComponentsInChildren<Text>();
 			Image[] p1cardimages2 = p1Card3.GetComponentsInChildren<Image>();
 			p1cardimages2[0].color = p1cardimages2[0].color;
-			p1cardimages2[1].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors[p1cardraritycolour2];
+			p1cardimages2[1].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors[p1cardraritycolour2];
 			p1cardimages2[2].color = p1cardimages2[2].color;
 			p1cardimages2[3].color = p1cardimages2[3].color;
 			p1cardimages2[4].sprite = Resources.Load<Sprite>("Images/"+p1cardassetname2);
@@ -665,35 +665,35 @@ public class BattlePracticeAInoTutorial : MonoBehaviour
 		yield return new WaitForSeconds(0.5f);
 		
 		CardCompareTabletexts [0].text = "Height(m)";
-		CardCompareTabletexts [0].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+		CardCompareTabletexts [0].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
 		CardCompareTabletexts [0].fontStyle = FontStyle.Bold;
 		
-		player1cardtexts [2].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
-		player1cardtexts [3].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+		player1cardtexts [2].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+		player1cardtexts [3].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
 		player1cardtexts [2].fontStyle = FontStyle.Bold;
 		player1cardtexts [3].fontStyle = FontStyle.Bold;
 		
-		player2cardtexts [2].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
-		player2cardtexts [3].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+		player2cardtexts [2].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+		player2cardtexts [3].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
 		player2cardtexts [2].fontStyle = FontStyle.Bold;
 		player2cardtexts [3].fontStyle = FontStyle.Bold;
 		yield return new WaitForSeconds(0.25f);
 		
 		CardCompareTabletexts [1].text = player1cardtexts [3].text;
-		CardCompareTabletexts [1].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+		CardCompareTabletexts [1].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
 		CardCompareTabletexts [1].fontStyle = FontStyle.Bold;
 		CardCompareTabletexts [2].text = player2cardtexts [3].text;
-		CardCompareTabletexts [2].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+		CardCompareTabletexts [2].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
 		CardCompareTabletexts [2].fontStyle = FontStyle.Bold;
 		yield return new WaitForSeconds(0.25f);
 		
-		player1cardtexts [2].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
-		player1cardtexts [3].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+		player1cardtexts [2].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+		player1cardtexts [3].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 		player1cardtexts [2].fontStyle = FontStyle.Normal;
 		player1cardtexts [3].fontStyle = FontStyle.Normal;
 		
-		player2cardtexts [2].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
-		player2cardtexts [3].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+		player2cardtexts [2].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+		player2cardtexts [3].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 		player2cardtexts [2].fontStyle = FontStyle.Normal;
 		player2cardtexts [3].fontStyle = FontStyle.Normal;
 
@@ -704,23 +704,23 @@ public class BattlePracticeAInoTutorial : MonoBehaviour
 		if(p1height == p2height){
 			Player1Score = Player1Score +1;
 			Player2Score = Player2Score +1;
-			CardCompareTabletexts[1].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
-			CardCompareTabletexts[2].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
-			CardCompareTabletexts[0].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+			CardCompareTabletexts[1].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
+			CardCompareTabletexts[2].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
+			CardCompareTabletexts[0].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 			CardCompareTabletexts [0].fontStyle = FontStyle.Normal;
 		}else if(p1height > p2height){
 			Player1Score = Player1Score +1;
-				CardCompareTabletexts[1].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
-				CardCompareTabletexts[2].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+				CardCompareTabletexts[1].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
+				CardCompareTabletexts[2].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 				CardCompareTabletexts[2].fontStyle = FontStyle.Normal;
-			CardCompareTabletexts[0].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+			CardCompareTabletexts[0].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 			CardCompareTabletexts [0].fontStyle = FontStyle.Normal;
 		}else{
 			Player2Score = Player2Score +1;
-				CardCompareTabletexts[1].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+				CardCompareTabletexts[1].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 				CardCompareTabletexts[1].fontStyle = FontStyle.Normal;
-				CardCompareTabletexts[2].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
-			CardCompareTabletexts[0].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+				CardCompareTabletexts[2].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
+			CardCompareTabletexts[0].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 			CardCompareTabletexts [0].fontStyle = FontStyle.Normal;
 		}
 		
@@ -731,35 +731,35 @@ public class BattlePracticeAInoTutorial : MonoBehaviour
 		//next round
 		
 		CardCompareTabletexts [3].text = "Length(m)";
-		CardCompareTabletexts [3].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+		CardCompareTabletexts [3].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
 		CardCompareTabletexts [3].fontStyle = FontStyle.Bold;
 		
-		player1cardtexts [4].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
-		player1cardtexts [5].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+		player1cardtexts [4].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+		player1cardtexts [5].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
 		player1cardtexts [4].fontStyle = FontStyle.Bold;
 		player1cardtexts [5].fontStyle = FontStyle.Bold;
 		
-		player2cardtexts [4].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
-		player2cardtexts [5].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+		player2cardtexts [4].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+		player2cardtexts [5].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
 		player2cardtexts [4].fontStyle = FontStyle.Bold;
 		player2cardtexts [5].fontStyle = FontStyle.Bold;
 		yield return new WaitForSeconds(0.25f);
 		
 		CardCompareTabletexts [4].text = player1cardtexts [5].text;
-		CardCompareTabletexts [4].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+		CardCompareTabletexts [4].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
 		CardCompareTabletexts [4].fontStyle = FontStyle.Bold;
 		CardCompareTabletexts [5].text = player2cardtexts [5].text;
-		CardCompareTabletexts [5].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+		CardCompareTabletexts [5].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
 		CardCompareTabletexts [5].fontStyle = FontStyle.Bold;
 		yield return new WaitForSeconds(0.25f);
 		
-		player1cardtexts [4].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
-		player1cardtexts [5].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+		player1cardtexts [4].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+		player1cardtexts [5].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 		player1cardtexts [4].fontStyle = FontStyle.Normal;
 		player1cardtexts [5].fontStyle = FontStyle.Normal;
 		
-		player2cardtexts [4].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
-		player2cardtexts [5].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+		player2cardtexts [4].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+		player2cardtexts [5].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 		player2cardtexts [4].fontStyle = FontStyle.Normal;
 		player2cardtexts [5].fontStyle = FontStyle.Normal;
 		
@@ -770,23 +770,23 @@ public class BattlePracticeAInoTutorial : MonoBehaviour
 		if(p1length == p2length){
 			Player1Score = Player1Score +1;
 			Player2Score = Player2Score +1;
-			CardCompareTabletexts[4].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
-			CardCompareTabletexts[5].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
-			CardCompareTabletexts[3].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+			CardCompareTabletexts[4].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
+			CardCompareTabletexts[5].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
+			CardCompareTabletexts[3].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 			CardCompareTabletexts [3].fontStyle = FontStyle.Normal;
 		}else if(p1length > p2length){
 			Player1Score = Player1Score +1;
-			CardCompareTabletexts[4].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
-			CardCompareTabletexts[5].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+			CardCompareTabletexts[4].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
+			CardCompareTabletexts[5].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 			CardCompareTabletexts[5].fontStyle = FontStyle.Normal;
-			CardCompareTabletexts[3].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+			CardCompareTabletexts[3].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 			CardCompareTabletexts [3].fontStyle = FontStyle.Normal;
 		}else{
 			Player2Score = Player2Score +1;
-				CardCompareTabletexts[4].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+				CardCompareTabletexts[4].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 				CardCompareTabletexts[4].fontStyle = FontStyle.Normal;
-				CardCompareTabletexts[5].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
-			CardCompareTabletexts[3].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+				CardCompareTabletexts[5].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
+			CardCompareTabletexts[3].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 			CardCompareTabletexts [3].fontStyle = FontStyle.Normal;
 		}
 		
@@ -798,34 +798,34 @@ public class BattlePracticeAInoTutorial : MonoBehaviour
 		//next round
 		
 		CardCompareTabletexts [6].text = "Wingspan(m)";
-		CardCompareTabletexts [6].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+		CardCompareTabletexts [6].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
 		CardCompareTabletexts [6].fontStyle = FontStyle.Bold;
-				player1cardtexts [6].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
-				player1cardtexts [7].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+				player1cardtexts [6].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+				player1cardtexts [7].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
 		player1cardtexts [6].fontStyle = FontStyle.Bold;
 		player1cardtexts [7].fontStyle = FontStyle.Bold;
-				player2cardtexts[6].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
-				player2cardtexts[7].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+				player2cardtexts[6].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+				player2cardtexts[7].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
 		
 		player2cardtexts[6].fontStyle = FontStyle.Bold;
 		player2cardtexts[7].fontStyle = FontStyle.Bold;
 		yield return new WaitForSeconds(0.25f);
 		
 		CardCompareTabletexts [7].text = player1cardtexts [7].text;
-		CardCompareTabletexts [7].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+		CardCompareTabletexts [7].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
 		CardCompareTabletexts [7].fontStyle = FontStyle.Bold;
 		CardCompareTabletexts [8].text = player2cardtexts [7].text;
-		CardCompareTabletexts [8].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+		CardCompareTabletexts [8].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
 		CardCompareTabletexts [8].fontStyle = FontStyle.Bold;
 		yield return new WaitForSeconds(0.25f);
 		
-		player1cardtexts [6].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
-		player1cardtexts [7].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+		player1cardtexts [6].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+		player1cardtexts [7].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 		player1cardtexts [6].fontStyle = FontStyle.Normal;
 		player1cardtexts [7].fontStyle = FontStyle.Normal;
 		
-		player2cardtexts [6].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
-		player2cardtexts [7].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+		player2cardtexts [6].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+		player2cardtexts [7].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 		player2cardtexts [6].fontStyle = FontStyle.Normal;
 		player2cardtexts [7].fontStyle = FontStyle.Normal;
 		
@@ -835,23 +835,23 @@ public class BattlePracticeAInoTutorial : MonoBehaviour
 		if(p1wingspan == p2wingspan){
 			Player1Score = Player1Score +1;
 			Player2Score = Player2Score +1;
-			CardCompareTabletexts[7].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
-			CardCompareTabletexts[8].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
-			CardCompareTabletexts[6].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+			CardCompareTabletexts[7].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
+			CardCompareTabletexts[8].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
+			CardCompareTabletexts[6].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 			CardCompareTabletexts [6].fontStyle = FontStyle.Normal;
 		}else if(p1wingspan > p2wingspan){
 			Player1Score = Player1Score +1;
-			CardCompareTabletexts[7].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
-			CardCompareTabletexts[8].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+			CardCompareTabletexts[7].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
+			CardCompareTabletexts[8].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 			CardCompareTabletexts[8].fontStyle = FontStyle.Normal;
-			CardCompareTabletexts[6].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+			CardCompareTabletexts[6].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 			CardCompareTabletexts [6].fontStyle = FontStyle.Normal;
 		}else{
 			Player2Score = Player2Score +1;
-				CardCompareTabletexts[7].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+				CardCompareTabletexts[7].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 				CardCompareTabletexts[7].fontStyle = FontStyle.Normal;
-				CardCompareTabletexts[8].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
-			CardCompareTabletexts[6].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+				CardCompareTabletexts[8].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
+			CardCompareTabletexts[6].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 			CardCompareTabletexts [6].fontStyle = FontStyle.Normal;
 		}
 		yield return new WaitForSeconds(0.25f);
@@ -861,33 +861,33 @@ public class BattlePracticeAInoTutorial : MonoBehaviour
 		//next round
 		
 		CardCompareTabletexts [9].text = "Weight(kg)";
-		CardCompareTabletexts [9].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+		CardCompareTabletexts [9].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
 		CardCompareTabletexts [9].fontStyle = FontStyle.Bold;
-				player1cardtexts [8].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
-				player1cardtexts [9].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+				player1cardtexts [8].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+				player1cardtexts [9].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
 		player1cardtexts [8].fontStyle = FontStyle.Bold;
 		player1cardtexts [9].fontStyle = FontStyle.Bold;
-				player2cardtexts [8].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
-				player2cardtexts [9].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+				player2cardtexts [8].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+				player2cardtexts [9].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
 		player2cardtexts [8].fontStyle = FontStyle.Bold;
 		player2cardtexts [9].fontStyle = FontStyle.Bold;
 		yield return new WaitForSeconds(0.25f);
 		
 		CardCompareTabletexts [10].text = player1cardtexts [9].text;
-		CardCompareTabletexts [10].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+		CardCompareTabletexts [10].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
 		CardCompareTabletexts [10].fontStyle = FontStyle.Bold;
 		CardCompareTabletexts [11].text = player2cardtexts [9].text;
-		CardCompareTabletexts [11].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+		CardCompareTabletexts [11].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
 		CardCompareTabletexts [11].fontStyle = FontStyle.Bold;
 		yield return new WaitForSeconds(0.25f);
 		
-		player1cardtexts [8].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
-		player1cardtexts [9].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+		player1cardtexts [8].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+		player1cardtexts [9].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 		player1cardtexts [8].fontStyle = FontStyle.Normal;
 		player1cardtexts [9].fontStyle = FontStyle.Normal;
 		
-		player2cardtexts [8].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
-		player2cardtexts [9].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+		player2cardtexts [8].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+		player2cardtexts [9].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 		player2cardtexts [8].fontStyle = FontStyle.Normal;
 		player2cardtexts [9].fontStyle = FontStyle.Normal;
 		
@@ -897,23 +897,23 @@ public class BattlePracticeAInoTutorial : MonoBehaviour
 		if(p1weight == p2weight){
 			Player1Score = Player1Score +1;
 			Player2Score = Player2Score +1;
-			CardCompareTabletexts[10].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
-			CardCompareTabletexts[11].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
-			CardCompareTabletexts[9].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+			CardCompareTabletexts[10].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
+			CardCompareTabletexts[11].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
+			CardCompareTabletexts[9].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 			CardCompareTabletexts [9].fontStyle = FontStyle.Normal;
 		}else if(p1weight > p2weight){
 			Player1Score = Player1Score +1;
-			CardCompareTabletexts[10].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
-			CardCompareTabletexts[11].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+			CardCompareTabletexts[10].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
+			CardCompareTabletexts[11].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 			CardCompareTabletexts[11].fontStyle = FontStyle.Normal;
-			CardCompareTabletexts[9].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+			CardCompareTabletexts[9].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 			CardCompareTabletexts [9].fontStyle = FontStyle.Normal;
 		}else{
 			Player2Score = Player2Score +1;
-				CardCompareTabletexts[10].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+				CardCompareTabletexts[10].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 				CardCompareTabletexts[10].fontStyle = FontStyle.Normal;
-				CardCompareTabletexts[11].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
-			CardCompareTabletexts[9].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+				CardCompareTabletexts[11].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
+			CardCompareTabletexts[9].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 			CardCompareTabletexts [9].fontStyle = FontStyle.Normal;
 		}
 		yield return new WaitForSeconds(0.25f);
@@ -923,35 +923,35 @@ public class BattlePracticeAInoTutorial : MonoBehaviour
 		//next round
 		
 		CardCompareTabletexts [12].text = "Speed(km/h)";
-		CardCompareTabletexts [12].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+		CardCompareTabletexts [12].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
 		CardCompareTabletexts [12].fontStyle = FontStyle.Bold;
-				player1cardtexts [10].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
-				player1cardtexts [11].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+				player1cardtexts [10].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+				player1cardtexts [11].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
 		player1cardtexts [10].fontStyle = FontStyle.Bold;
 		player1cardtexts [11].fontStyle = FontStyle.Bold;
-				player2cardtexts [10].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
-				player2cardtexts [11].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+				player2cardtexts [10].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+				player2cardtexts [11].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
 		player2cardtexts [10].fontStyle = FontStyle.Bold;
 		player2cardtexts [11].fontStyle = FontStyle.Bold;
 		yield return new WaitForSeconds(0.25f);
 		
 		CardCompareTabletexts [13].text = player1cardtexts [11].text;
-		CardCompareTabletexts [13].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+		CardCompareTabletexts [13].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
 		CardCompareTabletexts [13].fontStyle = FontStyle.Bold;
 		CardCompareTabletexts [14].text = player2cardtexts [11].text;
-		CardCompareTabletexts [14].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+		CardCompareTabletexts [14].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
 		CardCompareTabletexts [14].fontStyle = FontStyle.Bold;
 		yield return new WaitForSeconds(0.25f);
 		
 		
 		
-		player1cardtexts [10].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
-		player1cardtexts [11].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+		player1cardtexts [10].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+		player1cardtexts [11].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 		player1cardtexts [10].fontStyle = FontStyle.Normal;
 		player1cardtexts [11].fontStyle = FontStyle.Normal;
 		
-		player2cardtexts [10].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
-		player2cardtexts [11].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+		player2cardtexts [10].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+		player2cardtexts [11].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 		player2cardtexts [10].fontStyle = FontStyle.Normal;
 		player2cardtexts [11].fontStyle = FontStyle.Normal;
 		
@@ -961,23 +961,23 @@ public class BattlePracticeAInoTutorial : MonoBehaviour
 		if(p1speed == p2speed){
 			Player1Score = Player1Score +1;
 			Player2Score = Player2Score +1;
-			CardCompareTabletexts[13].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
-			CardCompareTabletexts[14].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
-			CardCompareTabletexts[12].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+			CardCompareTabletexts[13].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
+			CardCompareTabletexts[14].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
+			CardCompareTabletexts[12].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 			CardCompareTabletexts [12].fontStyle = FontStyle.Normal;
 		}else if(p1speed > p2speed){
 			Player1Score = Player1Score +1;
-			CardCompareTabletexts[13].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
-			CardCompareTabletexts[14].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+			CardCompareTabletexts[13].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
+			CardCompareTabletexts[14].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 			CardCompareTabletexts[14].fontStyle = FontStyle.Normal;
-			CardCompareTabletexts[12].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+			CardCompareTabletexts[12].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 			CardCompareTabletexts [12].fontStyle = FontStyle.Normal;
 		}else{
 			Player2Score = Player2Score +1;
-				CardCompareTabletexts[13].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+				CardCompareTabletexts[13].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 				CardCompareTabletexts[13].fontStyle = FontStyle.Normal;
-				CardCompareTabletexts[14].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
-			CardCompareTabletexts[12].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+				CardCompareTabletexts[14].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
+			CardCompareTabletexts[12].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 			CardCompareTabletexts [12].fontStyle = FontStyle.Normal;
 		}
 		yield return new WaitForSeconds(0.25f);
@@ -985,49 +985,49 @@ public class BattlePracticeAInoTutorial : MonoBehaviour
 		yield return new WaitForSeconds(0.5f);
 		
 		CardCompareTabletexts[0].text = string.Empty;
-		CardCompareTabletexts[0].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+		CardCompareTabletexts[0].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 		CardCompareTabletexts[0].fontStyle = FontStyle.Normal;
 		CardCompareTabletexts[1].text = string.Empty;
-		CardCompareTabletexts[1].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+		CardCompareTabletexts[1].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 		CardCompareTabletexts[1].fontStyle = FontStyle.Normal;
 		CardCompareTabletexts[2].text = string.Empty;
-		CardCompareTabletexts[2].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+		CardCompareTabletexts[2].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 		CardCompareTabletexts[2].fontStyle = FontStyle.Normal;
 		CardCompareTabletexts[3].text = string.Empty;
-		CardCompareTabletexts[3].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+		CardCompareTabletexts[3].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 		CardCompareTabletexts[3].fontStyle = FontStyle.Normal;
 		CardCompareTabletexts[4].text = string.Empty;
-		CardCompareTabletexts[4].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+		CardCompareTabletexts[4].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 		CardCompareTabletexts[4].fontStyle = FontStyle.Normal;
 		CardCompareTabletexts[5].text = string.Empty;
-		CardCompareTabletexts[5].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+		CardCompareTabletexts[5].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 		CardCompareTabletexts[5].fontStyle = FontStyle.Normal;
 		CardCompareTabletexts[6].text = string.Empty;
-		CardCompareTabletexts[6].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+		CardCompareTabletexts[6].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 		CardCompareTabletexts[6].fontStyle = FontStyle.Normal;
 		CardCompareTabletexts[7].text = string.Empty;
-		CardCompareTabletexts[7].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+		CardCompareTabletexts[7].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 		CardCompareTabletexts[7].fontStyle = FontStyle.Normal;
 		CardCompareTabletexts[8].text = string.Empty;
-		CardCompareTabletexts[8].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+		CardCompareTabletexts[8].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 		CardCompareTabletexts[8].fontStyle = FontStyle.Normal;
 		CardCompareTabletexts[9].text = string.Empty;
-		CardCompareTabletexts[9].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+		CardCompareTabletexts[9].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 		CardCompareTabletexts[9].fontStyle = FontStyle.Normal;
 		CardCompareTabletexts[10].text = string.Empty;
-		CardCompareTabletexts[10].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+		CardCompareTabletexts[10].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 		CardCompareTabletexts[10].fontStyle = FontStyle.Normal;
 		CardCompareTabletexts[11].text = string.Empty;
-		CardCompareTabletexts[11].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+		CardCompareTabletexts[11].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 		CardCompareTabletexts[11].fontStyle = FontStyle.Normal;
 		CardCompareTabletexts[12].text = string.Empty;
-		CardCompareTabletexts[12].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+		CardCompareTabletexts[12].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 		CardCompareTabletexts[12].fontStyle = FontStyle.Normal;
 		CardCompareTabletexts[13].text = string.Empty;
-		CardCompareTabletexts[13].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+		CardCompareTabletexts[13].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 		CardCompareTabletexts[13].fontStyle = FontStyle.Normal;
 		CardCompareTabletexts[14].text = string.Empty;
-		CardCompareTabletexts[14].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+		CardCompareTabletexts[14].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 		CardCompareTabletexts[14].fontStyle = FontStyle.Normal;
 
 		winner = "draw";
@@ -1199,7 +1199,7 @@ public class BattlePracticeAInoTutorial : MonoBehaviour
 					Image[] playerCardGameObjectimage = playerCardGameObject.GetComponentsInChildren<Image> ();
 				
 					playerCardGameObjectimage [0].color = playerCardGameObjectimage [0].color;
-					playerCardGameObjectimage [1].color = (Color)GameObject.Find ("Main Library").GetComponent<TheLibrary> ().colors [player1cardraritycolour];
+					playerCardGameObjectimage [1].color = GameObject.Find ("Main Library").GetComponent<TheLibrary> ().colors [player1cardraritycolour];
 					playerCardGameObjectimage[2].color = playerCardGameObjectimage[2].color;
 					playerCardGameObjectimage[3].color = playerCardGameObjectimage[3].color;
 					playerCardGameObjectimage [4].sprite = Resources.Load<Sprite> ("Images/" + player1cardassetname);
@@ -1244,7 +1244,7 @@ public class BattlePracticeAInoTutorial : MonoBehaviour
 					Image[] playerCardButtonsGameObjectimage = playerCardButtonsGameObject.GetComponentsInChildren<Image> ();
 
 					playerCardButtonsGameObjectimage [0].color = playerCardGameObjectimage [0].color;
-					playerCardButtonsGameObjectimage [1].color = (Color)GameObject.Find ("Main Library").GetComponent<TheLibrary> ().colors [player1cardraritycolour];
+					playerCardButtonsGameObjectimage [1].color = GameObject.Find ("Main Library").GetComponent<TheLibrary> ().colors [player1cardraritycolour];
 					playerCardButtonsGameObjectimage[2].color = playerCardGameObjectimage[2].color;
 					playerCardButtonsGameObjectimage[3].color = playerCardGameObjectimage[3].color;
 					playerCardButtonsGameObjectimage [4].sprite = Resources.Load<Sprite> ("Images/" + player1cardassetname);
@@ -1345,7 +1345,7 @@ public class BattlePracticeAInoTutorial : MonoBehaviour
 					Image[] opponentCardGameObjectimage = opponentCardGameObject.GetComponentsInChildren<Image> ();
 				
 					opponentCardGameObjectimage [0].color = opponentCardGameObjectimage [0].color;
-					opponentCardGameObjectimage [1].color = (Color)GameObject.Find ("Main Library").GetComponent<TheLibrary> ().colors [AIcardraritycolour];
+					opponentCardGameObjectimage [1].color = GameObject.Find ("Main Library").GetComponent<TheLibrary> ().colors [AIcardraritycolour];
 				opponentCardGameObjectimage[2].color = opponentCardGameObjectimage[2].color;
 				opponentCardGameObjectimage[3].color = opponentCardGameObjectimage[3].color;
 					opponentCardGameObjectimage [4].sprite = Resources.Load<Sprite> ("Images/" + AIcardassetname);
@@ -1428,7 +1428,7 @@ public class BattlePracticeAInoTutorial : MonoBehaviour
 						Image[] playerCardButtonsCardsimages = playerCardButtonsCard.GetComponentsInChildren<Image>();
 						
 						playerCardButtonsCardsimages [0].color = playerCardGameObjectimage [0].color;
-						playerCardButtonsCardsimages [1].color = (Color)GameObject.Find ("Main Library").GetComponent<TheLibrary> ().colors [player1cardraritycolour];
+						playerCardButtonsCardsimages [1].color = GameObject.Find ("Main Library").GetComponent<TheLibrary> ().colors [player1cardraritycolour];
 				playerCardButtonsCardsimages[2].color = playerCardGameObjectimage[2].color;
 				playerCardButtonsCardsimages[3].color = playerCardGameObjectimage[3].color;
 						playerCardButtonsCardsimages [4].sprite = Resources.Load<Sprite> ("Images/" + player1cardassetname);
@@ -1441,7 +1441,7 @@ public class BattlePracticeAInoTutorial : MonoBehaviour
 						Image[] opponentCardButtonsCardsimages = opponentCardButtonsCard.GetComponentsInChildren<Image>();
 						
 						opponentCardButtonsCardsimages [0].color = opponentCardGameObjectimage [0].color;
-						opponentCardButtonsCardsimages [1].color = (Color)GameObject.Find ("Main Library").GetComponent<TheLibrary> ().colors [AIcardraritycolour];
+						opponentCardButtonsCardsimages [1].color = GameObject.Find ("Main Library").GetComponent<TheLibrary> ().colors [AIcardraritycolour];
 						opponentCardButtonsCardsimages [2].color = opponentCardGameObjectimage [2].color;
 						opponentCardButtonsCardsimages [3].color = opponentCardGameObjectimage [3].color;
 						opponentCardButtonsCardsimages [4].sprite = Resources.Load<Sprite> ("Images/" + AIcardassetname);
@@ -1604,35 +1604,35 @@ public class BattlePracticeAInoTutorial : MonoBehaviour
 		
 		if(statSelected == "Height"){
 			CardCompareTabletexts[0].text = "Height(m)";
-			CardCompareTabletexts[0].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+			CardCompareTabletexts[0].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
 			CardCompareTabletexts [0].fontStyle = FontStyle.Bold;
 			
-			player1cardtexts [2].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
-			player1cardtexts [3].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+			player1cardtexts [2].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+			player1cardtexts [3].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
 			player1cardtexts [2].fontStyle = FontStyle.Bold;
 			player1cardtexts [3].fontStyle = FontStyle.Bold;
 			
-			player2cardtexts [2].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
-			player2cardtexts [3].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+			player2cardtexts [2].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+			player2cardtexts [3].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
 			player2cardtexts [2].fontStyle = FontStyle.Bold;
 			player2cardtexts[3].fontStyle = FontStyle.Bold;
 			yield return new WaitForSeconds(0.5f);
 
 			CardCompareTabletexts[1].text = player1cardtexts [3].text;
-			CardCompareTabletexts[1].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+			CardCompareTabletexts[1].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
 			CardCompareTabletexts[1].fontStyle = FontStyle.Bold;
 			CardCompareTabletexts [2].text = player2cardtexts [3].text;
-			CardCompareTabletexts [2].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+			CardCompareTabletexts [2].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
 			CardCompareTabletexts [2].fontStyle = FontStyle.Bold;
 			yield return new WaitForSeconds(0.5f);
 
-			player1cardtexts [2].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
-			player1cardtexts [3].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+			player1cardtexts [2].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+			player1cardtexts [3].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 			player1cardtexts [2].fontStyle = FontStyle.Normal;
 			player1cardtexts [3].fontStyle = FontStyle.Normal;
 
-			player2cardtexts [2].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
-			player2cardtexts [3].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+			player2cardtexts [2].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+			player2cardtexts [3].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 			player2cardtexts [2].fontStyle = FontStyle.Normal;
 			player2cardtexts [3].fontStyle = FontStyle.Normal;
 			
@@ -1646,25 +1646,25 @@ public class BattlePracticeAInoTutorial : MonoBehaviour
 				Player1Score = Player1Score +1;
 				Player2Score = Player2Score +1;
 				roundwinner = 3;
-				CardCompareTabletexts[1].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
-				CardCompareTabletexts[2].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
-				CardCompareTabletexts[0].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+				CardCompareTabletexts[1].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
+				CardCompareTabletexts[2].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
+				CardCompareTabletexts[0].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 				CardCompareTabletexts [0].fontStyle = FontStyle.Normal;
 			}else if(p1height > p2height){
 				Player1Score = Player1Score +1;
 				roundwinner = 1;
-					CardCompareTabletexts[1].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
-					CardCompareTabletexts[2].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+					CardCompareTabletexts[1].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
+					CardCompareTabletexts[2].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 					CardCompareTabletexts[2].fontStyle = FontStyle.Normal;
-				CardCompareTabletexts[0].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+				CardCompareTabletexts[0].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 				CardCompareTabletexts [0].fontStyle = FontStyle.Normal;
 			}else{
 				Player2Score = Player2Score +1;
 				roundwinner = 2;
-					CardCompareTabletexts[1].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+					CardCompareTabletexts[1].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 					CardCompareTabletexts[1].fontStyle = FontStyle.Normal;
-					CardCompareTabletexts[2].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
-				CardCompareTabletexts[0].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+					CardCompareTabletexts[2].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
+				CardCompareTabletexts[0].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 				CardCompareTabletexts [0].fontStyle = FontStyle.Normal;
 			}
 		}
@@ -1673,35 +1673,35 @@ public class BattlePracticeAInoTutorial : MonoBehaviour
 			
 			
 			CardCompareTabletexts[3].text = "Length(m)";
-			CardCompareTabletexts[3].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+			CardCompareTabletexts[3].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
 			CardCompareTabletexts [3].fontStyle = FontStyle.Bold;
 			
-			player1cardtexts [4].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
-			player1cardtexts [5].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+			player1cardtexts [4].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+			player1cardtexts [5].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
 			player1cardtexts [4].fontStyle = FontStyle.Bold;
 			player1cardtexts [5].fontStyle = FontStyle.Bold;
 			
-			player2cardtexts [4].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
-			player2cardtexts [5].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+			player2cardtexts [4].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+			player2cardtexts [5].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
 			player2cardtexts [4].fontStyle = FontStyle.Bold;
 			player2cardtexts [5].fontStyle = FontStyle.Bold;
 			yield return new WaitForSeconds(0.5f);
 
 			CardCompareTabletexts [4].text = player1cardtexts [5].text;
-			CardCompareTabletexts [4].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+			CardCompareTabletexts [4].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
 			CardCompareTabletexts [4].fontStyle = FontStyle.Bold;
 			CardCompareTabletexts [5].text = player2cardtexts [5].text;
-			CardCompareTabletexts [5].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+			CardCompareTabletexts [5].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
 			CardCompareTabletexts [5].fontStyle = FontStyle.Bold;
 			yield return new WaitForSeconds(0.5f);
 
-			player1cardtexts [4].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
-			player1cardtexts [5].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+			player1cardtexts [4].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+			player1cardtexts [5].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 			player1cardtexts [4].fontStyle = FontStyle.Normal;
 			player1cardtexts [5].fontStyle = FontStyle.Normal;
 
-			player2cardtexts [4].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
-			player2cardtexts [5].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+			player2cardtexts [4].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+			player2cardtexts [5].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 			player2cardtexts [4].fontStyle = FontStyle.Normal;
 			player2cardtexts [5].fontStyle = FontStyle.Normal;
 
@@ -1715,25 +1715,25 @@ public class BattlePracticeAInoTutorial : MonoBehaviour
 				Player1Score = Player1Score +1;
 				Player2Score = Player2Score +1;
 				roundwinner = 3;
-					CardCompareTabletexts[4].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
-					CardCompareTabletexts[5].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
-				CardCompareTabletexts[3].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+					CardCompareTabletexts[4].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
+					CardCompareTabletexts[5].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
+				CardCompareTabletexts[3].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 				CardCompareTabletexts [3].fontStyle = FontStyle.Normal;
 			}else if(p1length > p2length){
 				Player1Score = Player1Score +1;
 				roundwinner = 1;
-					CardCompareTabletexts[4].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
-					CardCompareTabletexts[5].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+					CardCompareTabletexts[4].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
+					CardCompareTabletexts[5].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 					CardCompareTabletexts[5].fontStyle = FontStyle.Normal;
-				CardCompareTabletexts[3].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+				CardCompareTabletexts[3].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 				CardCompareTabletexts [3].fontStyle = FontStyle.Normal;
 			}else{
 				Player2Score = Player2Score +1;
 				roundwinner = 2;
-					CardCompareTabletexts[4].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+					CardCompareTabletexts[4].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 					CardCompareTabletexts[4].fontStyle = FontStyle.Normal;
-					CardCompareTabletexts[5].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
-				CardCompareTabletexts[3].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+					CardCompareTabletexts[5].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
+				CardCompareTabletexts[3].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 				CardCompareTabletexts [3].fontStyle = FontStyle.Normal;
 			}
 		}
@@ -1742,34 +1742,34 @@ public class BattlePracticeAInoTutorial : MonoBehaviour
 			
 			
 			CardCompareTabletexts [6].text = "Wingspan(m)";
-			CardCompareTabletexts [6].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+			CardCompareTabletexts [6].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
 			CardCompareTabletexts [6].fontStyle = FontStyle.Bold;
-				player1cardtexts [6].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
-				player1cardtexts [7].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+				player1cardtexts [6].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+				player1cardtexts [7].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
 			player1cardtexts [6].fontStyle = FontStyle.Bold;
 			player1cardtexts [7].fontStyle = FontStyle.Bold;
-				player2cardtexts[6].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
-				player2cardtexts[7].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+				player2cardtexts[6].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+				player2cardtexts[7].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
 			
 			player2cardtexts[6].fontStyle = FontStyle.Bold;
 			player2cardtexts[7].fontStyle = FontStyle.Bold;
 			yield return new WaitForSeconds(0.5f);
 
 			CardCompareTabletexts [7].text = player1cardtexts [7].text;
-			CardCompareTabletexts [7].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+			CardCompareTabletexts [7].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
 			CardCompareTabletexts [7].fontStyle = FontStyle.Bold;
 			CardCompareTabletexts [8].text = player2cardtexts [7].text;
-			CardCompareTabletexts [8].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+			CardCompareTabletexts [8].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
 			CardCompareTabletexts [8].fontStyle = FontStyle.Bold;
 			yield return new WaitForSeconds(0.5f);
 
-			player1cardtexts [6].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
-			player1cardtexts [7].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+			player1cardtexts [6].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+			player1cardtexts [7].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 			player1cardtexts [6].fontStyle = FontStyle.Normal;
 			player1cardtexts [7].fontStyle = FontStyle.Normal;
 
-			player2cardtexts [6].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
-			player2cardtexts [7].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+			player2cardtexts [6].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+			player2cardtexts [7].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 			player2cardtexts [6].fontStyle = FontStyle.Normal;
 			player2cardtexts [7].fontStyle = FontStyle.Normal;
 
@@ -1783,25 +1783,25 @@ public class BattlePracticeAInoTutorial : MonoBehaviour
 				Player1Score = Player1Score +1;
 				Player2Score = Player2Score +1;
 				roundwinner = 3;
-					CardCompareTabletexts[7].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
-					CardCompareTabletexts[8].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
-				CardCompareTabletexts[6].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+					CardCompareTabletexts[7].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
+					CardCompareTabletexts[8].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
+				CardCompareTabletexts[6].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 				CardCompareTabletexts [6].fontStyle = FontStyle.Normal;
 			}else if(p1wingspan > p2wingspan){
 				Player1Score = Player1Score +1;
 				roundwinner = 1;
-					CardCompareTabletexts[7].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
-					CardCompareTabletexts[8].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+					CardCompareTabletexts[7].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
+					CardCompareTabletexts[8].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 					CardCompareTabletexts[8].fontStyle = FontStyle.Normal;
-				CardCompareTabletexts[6].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+				CardCompareTabletexts[6].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 				CardCompareTabletexts [6].fontStyle = FontStyle.Normal;
 			}else{
 				Player2Score = Player2Score +1;
 				roundwinner = 2;
-					CardCompareTabletexts[7].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+					CardCompareTabletexts[7].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 					CardCompareTabletexts[7].fontStyle = FontStyle.Normal;
-					CardCompareTabletexts[8].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
-				CardCompareTabletexts[6].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+					CardCompareTabletexts[8].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
+				CardCompareTabletexts[6].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 				CardCompareTabletexts [6].fontStyle = FontStyle.Normal;
 			}
 		}
@@ -1809,33 +1809,33 @@ public class BattlePracticeAInoTutorial : MonoBehaviour
 			
 			
 			CardCompareTabletexts [9].text = "Weight(kg)";
-			CardCompareTabletexts [9].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+			CardCompareTabletexts [9].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
 			CardCompareTabletexts [9].fontStyle = FontStyle.Bold;
-				player1cardtexts [8].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
-				player1cardtexts [9].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+				player1cardtexts [8].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+				player1cardtexts [9].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
 			player1cardtexts [8].fontStyle = FontStyle.Bold;
 			player1cardtexts [9].fontStyle = FontStyle.Bold;
-				player2cardtexts [8].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
-				player2cardtexts [9].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+				player2cardtexts [8].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+				player2cardtexts [9].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
 			player2cardtexts [8].fontStyle = FontStyle.Bold;
 			player2cardtexts [9].fontStyle = FontStyle.Bold;
 			yield return new WaitForSeconds(0.5f);
 
 			CardCompareTabletexts [10].text = player1cardtexts [9].text;
-			CardCompareTabletexts [10].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+			CardCompareTabletexts [10].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
 			CardCompareTabletexts [10].fontStyle = FontStyle.Bold;
 			CardCompareTabletexts [11].text = player2cardtexts [9].text;
-			CardCompareTabletexts [11].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+			CardCompareTabletexts [11].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
 			CardCompareTabletexts [11].fontStyle = FontStyle.Bold;
 			yield return new WaitForSeconds(0.5f);
 
-			player1cardtexts [8].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
-			player1cardtexts [9].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+			player1cardtexts [8].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+			player1cardtexts [9].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 			player1cardtexts [8].fontStyle = FontStyle.Normal;
 			player1cardtexts [9].fontStyle = FontStyle.Normal;
 
-			player2cardtexts [8].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
-			player2cardtexts [9].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+			player2cardtexts [8].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+			player2cardtexts [9].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 			player2cardtexts [8].fontStyle = FontStyle.Normal;
 			player2cardtexts [9].fontStyle = FontStyle.Normal;
 
@@ -1849,25 +1849,25 @@ public class BattlePracticeAInoTutorial : MonoBehaviour
 				Player1Score = Player1Score +1;
 				Player2Score = Player2Score +1;
 				roundwinner = 3;
-					CardCompareTabletexts[10].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
-					CardCompareTabletexts[11].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
-				CardCompareTabletexts[9].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+					CardCompareTabletexts[10].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
+					CardCompareTabletexts[11].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
+				CardCompareTabletexts[9].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 				CardCompareTabletexts [9].fontStyle = FontStyle.Normal;
 			}else if(p1weight > p2weight){
 				Player1Score = Player1Score +1;
 				roundwinner = 1;
-					CardCompareTabletexts[10].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
-					CardCompareTabletexts[11].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+					CardCompareTabletexts[10].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
+					CardCompareTabletexts[11].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 					CardCompareTabletexts[11].fontStyle = FontStyle.Normal;
-				CardCompareTabletexts[9].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+				CardCompareTabletexts[9].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 				CardCompareTabletexts [9].fontStyle = FontStyle.Normal;
 			}else{
 				Player2Score = Player2Score +1;
 				roundwinner = 2;
-					CardCompareTabletexts[10].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+					CardCompareTabletexts[10].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 					CardCompareTabletexts[10].fontStyle = FontStyle.Normal;
-					CardCompareTabletexts[11].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
-				CardCompareTabletexts[9].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+					CardCompareTabletexts[11].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
+				CardCompareTabletexts[9].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 				CardCompareTabletexts [9].fontStyle = FontStyle.Normal;
 			}
 		}
@@ -1875,35 +1875,35 @@ public class BattlePracticeAInoTutorial : MonoBehaviour
 			
 			
 			CardCompareTabletexts [12].text = "Speed(km/h)";
-			CardCompareTabletexts [12].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+			CardCompareTabletexts [12].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
 			CardCompareTabletexts [12].fontStyle = FontStyle.Bold;
-				player1cardtexts [10].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
-				player1cardtexts [11].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+				player1cardtexts [10].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+				player1cardtexts [11].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
 			player1cardtexts [10].fontStyle = FontStyle.Bold;
 			player1cardtexts [11].fontStyle = FontStyle.Bold;
-				player2cardtexts [10].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
-				player2cardtexts [11].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+				player2cardtexts [10].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+				player2cardtexts [11].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
 			player2cardtexts [10].fontStyle = FontStyle.Bold;
 			player2cardtexts [11].fontStyle = FontStyle.Bold;
 			yield return new WaitForSeconds(0.5f);
 
 			CardCompareTabletexts [13].text = player1cardtexts [11].text;
-			CardCompareTabletexts [13].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+			CardCompareTabletexts [13].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
 			CardCompareTabletexts [13].fontStyle = FontStyle.Bold;
 			CardCompareTabletexts [14].text = player2cardtexts [11].text;
-			CardCompareTabletexts [14].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
+			CardCompareTabletexts [14].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["comparissonColor"];
 			CardCompareTabletexts [14].fontStyle = FontStyle.Bold;
 			yield return new WaitForSeconds(0.5f);
 
 
 			
-			player1cardtexts [10].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
-			player1cardtexts [11].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+			player1cardtexts [10].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+			player1cardtexts [11].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 			player1cardtexts [10].fontStyle = FontStyle.Normal;
 			player1cardtexts [11].fontStyle = FontStyle.Normal;
 
-			player2cardtexts [10].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
-			player2cardtexts [11].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+			player2cardtexts [10].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+			player2cardtexts [11].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 			player2cardtexts [10].fontStyle = FontStyle.Normal;
 			player2cardtexts [11].fontStyle = FontStyle.Normal;
 
@@ -1917,25 +1917,25 @@ public class BattlePracticeAInoTutorial : MonoBehaviour
 				Player1Score = Player1Score +1;
 				Player2Score = Player2Score +1;
 				roundwinner = 3;
-					CardCompareTabletexts[13].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
-					CardCompareTabletexts[14].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
-				CardCompareTabletexts[12].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+					CardCompareTabletexts[13].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
+					CardCompareTabletexts[14].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
+				CardCompareTabletexts[12].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 				CardCompareTabletexts [12].fontStyle = FontStyle.Normal;
 			}else if(p1speed > p2speed){
 				Player1Score = Player1Score +1;
 				roundwinner = 1;
-					CardCompareTabletexts[13].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
-					CardCompareTabletexts[14].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+					CardCompareTabletexts[13].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
+					CardCompareTabletexts[14].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 					CardCompareTabletexts[14].fontStyle = FontStyle.Normal;
-				CardCompareTabletexts[12].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+				CardCompareTabletexts[12].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 				CardCompareTabletexts [12].fontStyle = FontStyle.Normal;
 			}else{
 				Player2Score = Player2Score +1;
 				roundwinner = 2;
-					CardCompareTabletexts[13].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+					CardCompareTabletexts[13].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 					CardCompareTabletexts[13].fontStyle = FontStyle.Normal;
-					CardCompareTabletexts[14].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
-				CardCompareTabletexts[12].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+					CardCompareTabletexts[14].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["green"];
+				CardCompareTabletexts[12].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 				CardCompareTabletexts [12].fontStyle = FontStyle.Normal;
 			}
 		}
@@ -1944,49 +1944,49 @@ public class BattlePracticeAInoTutorial : MonoBehaviour
 		yield return new WaitForSeconds(1f);
 		
 		CardCompareTabletexts[0].text = string.Empty;
-		CardCompareTabletexts[0].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+		CardCompareTabletexts[0].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 		CardCompareTabletexts[0].fontStyle = FontStyle.Normal;
 		CardCompareTabletexts[1].text = string.Empty;
-		CardCompareTabletexts[1].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+		CardCompareTabletexts[1].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 		CardCompareTabletexts[1].fontStyle = FontStyle.Normal;
 		CardCompareTabletexts[2].text = string.Empty;
-		CardCompareTabletexts[2].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+		CardCompareTabletexts[2].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 		CardCompareTabletexts[2].fontStyle = FontStyle.Normal;
 		CardCompareTabletexts[3].text = string.Empty;
-		CardCompareTabletexts[3].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+		CardCompareTabletexts[3].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 		CardCompareTabletexts[3].fontStyle = FontStyle.Normal;
 		CardCompareTabletexts[4].text = string.Empty;
-		CardCompareTabletexts[4].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+		CardCompareTabletexts[4].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 		CardCompareTabletexts[4].fontStyle = FontStyle.Normal;
 		CardCompareTabletexts[5].text = string.Empty;
-		CardCompareTabletexts[5].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+		CardCompareTabletexts[5].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 		CardCompareTabletexts[5].fontStyle = FontStyle.Normal;
 		CardCompareTabletexts[6].text = string.Empty;
-		CardCompareTabletexts[6].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+		CardCompareTabletexts[6].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 		CardCompareTabletexts[6].fontStyle = FontStyle.Normal;
 		CardCompareTabletexts[7].text = string.Empty;
-		CardCompareTabletexts[7].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+		CardCompareTabletexts[7].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 		CardCompareTabletexts[7].fontStyle = FontStyle.Normal;
 		CardCompareTabletexts[8].text = string.Empty;
-		CardCompareTabletexts[8].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+		CardCompareTabletexts[8].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 		CardCompareTabletexts[8].fontStyle = FontStyle.Normal;
 		CardCompareTabletexts[9].text = string.Empty;
-		CardCompareTabletexts[9].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+		CardCompareTabletexts[9].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 		CardCompareTabletexts[9].fontStyle = FontStyle.Normal;
 		CardCompareTabletexts[10].text = string.Empty;
-		CardCompareTabletexts[10].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+		CardCompareTabletexts[10].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 		CardCompareTabletexts[10].fontStyle = FontStyle.Normal;
 		CardCompareTabletexts[11].text = string.Empty;
-		CardCompareTabletexts[11].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+		CardCompareTabletexts[11].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 		CardCompareTabletexts[11].fontStyle = FontStyle.Normal;
 		CardCompareTabletexts[12].text = string.Empty;
-		CardCompareTabletexts[12].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+		CardCompareTabletexts[12].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 		CardCompareTabletexts[12].fontStyle = FontStyle.Normal;
 		CardCompareTabletexts[13].text = string.Empty;
-		CardCompareTabletexts[13].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+		CardCompareTabletexts[13].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 		CardCompareTabletexts[13].fontStyle = FontStyle.Normal;
 		CardCompareTabletexts[14].text = string.Empty;
-		CardCompareTabletexts[14].color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
+		CardCompareTabletexts[14].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["black"];
 		CardCompareTabletexts[14].fontStyle = FontStyle.Normal;
 		
 		if (Player1Score == 14) {
@@ -2283,14 +2283,14 @@ public class BattlePracticeAInoTutorial : MonoBehaviour
 			string p1score = "p1score" + i;
 			GameObject p1numberColour = GameObject.Find(p1score);
 			Image p1numberColourimage = p1numberColour.GetComponent<Image>();
-			p1numberColourimage.color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["blank"];
+			p1numberColourimage.color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["blank"];
 		}
 		for (int i=1; i<=14; i++){
 			
 			string p2score = "p2score" + i;
 			GameObject p1numberColour = GameObject.Find(p2score);
 			Image p1numberColourimage = p1numberColour.GetComponent<Image>();
-			p1numberColourimage.color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["blank"];
+			p1numberColourimage.color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["blank"];
 		}
 
 		for (int i=1; i<=Player1Score; i++){
@@ -2298,14 +2298,14 @@ public class BattlePracticeAInoTutorial : MonoBehaviour
 			string p1score = "p1score" + i;
 			GameObject p1numberColour = GameObject.Find(p1score);
 			Image p1numberColourimage = p1numberColour.GetComponent<Image>();
-			p1numberColourimage.color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["orange"];
+			p1numberColourimage.color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["orange"];
 		}
 		for (int i=1; i<=Player2Score; i++){
 			
 			string p2score = "p2score" + i;
 			GameObject p1numberColour = GameObject.Find(p2score);
 			Image p1numberColourimage = p1numberColour.GetComponent<Image>();
-			p1numberColourimage.color = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["blue"];
+			p1numberColourimage.color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors["blue"];
 		}
 
 	}

@@ -758,7 +758,7 @@ public class Collection : MonoBehaviour {
 			GameObject.Find ("Main Library").GetComponent<TheLibrary>().strings["justregistered"] = "5";
 			GameObject slidingmenupanel = GameObject.Find ("SlidingMenuPanel");
 			Button[] buttons2 = slidingmenupanel.GetComponentsInChildren<Button>();
-			int buttoncountmenu = (int)buttons2.Count ();
+			int buttoncountmenu = buttons2.Count ();
 			// Menu buttons at indices 1 and 2 become usable again when the tutorial ends. Index
 			// order follows the panel's child order.
 			buttons2[1].interactable = true;
@@ -1200,7 +1200,7 @@ public class Collection : MonoBehaviour {
 			GameObject.Find ("Main Library").GetComponent<TheLibrary>().strings["justregistered"] = "13";
 			GameObject slidingmenupanel = GameObject.Find ("SlidingMenuPanel");
 			Button[] buttons2 = slidingmenupanel.GetComponentsInChildren<Button>();
-			int buttoncountmenu = (int)buttons2.Count ();
+			int buttoncountmenu = buttons2.Count ();
 			buttons2[1].interactable = true;
 			buttons2[2].interactable = true;
 		}

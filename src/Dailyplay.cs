@@ -192,7 +192,7 @@ public class DailyPlay : MonoBehaviour
         cardstat4_int = (cardstat4_int / 10) * cardLevel;
         cardstat5_int = (cardstat5_int / 10) * cardLevel;
 
-        Color cardcolor = (Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors[cardrarity];
+        Color cardcolor = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors[cardrarity];
 
         //display card : CardAwarded
         string gameobjectname = "CardAwarded";

@@ -120,7 +120,7 @@ public class InspectCards : MonoBehaviour
 		cardimages [0].color = cardimages [0].color;
 		// The rarity string must be a key in the library's colors table, which is cast to Color
 		// here.
-		cardimages [1].color = (Color) GameObject.Find("Main Library").GetComponent<TheLibrary>().colors[cardrarity];
+		cardimages [1].color = GameObject.Find("Main Library").GetComponent<TheLibrary>().colors[cardrarity];
 		cardimages [2].color = cardimages [2].color;
 		cardimages [3].color = cardimages [3].color;
 

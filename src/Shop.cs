@@ -696,7 +696,7 @@ public class Shop : MonoBehaviour
 			cardvalue5=(cardvalue5/10)*level;
 			// The rarity name is also the key into the colour table. It tints the frame (Image 1)
 			// and the particle effects.
-			Color thisCardsColor=(Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors[cardrarity];
+			Color thisCardsColor=GameObject.Find("Main Library").GetComponent<TheLibrary>().colors[cardrarity];
 			string UI_ele="CardAwarded"+i;
 			GameObject cardawarded=GameObject.Find(UI_ele);
 			Image[] newImage=cardawarded.GetComponentsInChildren<Image>();
@@ -1402,7 +1402,7 @@ public class Shop : MonoBehaviour
 			Text vipbuttoncurrentText=vipbuttoncurrent.GetComponentInChildren<Text>();
 			vipbuttoncurrentText.text="VIP "+playervip;
 			Image vipbuttoncurrentImage=vipbuttoncurrent.GetComponent<Image>();
-			vipbuttoncurrentImage.color=(Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors[vipcolor];
+			vipbuttoncurrentImage.color=GameObject.Find("Main Library").GetComponent<TheLibrary>().colors[vipcolor];
 			// The target level is playervip + 1. Level 0 keeps the vip1 threshold and white set
 			// just below.
 			nextviplevel=double.Parse(playervip)+1;
@@ -1462,7 +1462,7 @@ public class Shop : MonoBehaviour
 			Text vipbuttontargetText=vipbuttontarget.GetComponentInChildren<Text>();
 			vipbuttontargetText.text="VIP "+nextviplevel;
 			Image vipbuttontargetImage=vipbuttontarget.GetComponent<Image>();
-			vipbuttontargetImage.color=(Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors[nextvipcolor];
+			vipbuttontargetImage.color=GameObject.Find("Main Library").GetComponent<TheLibrary>().colors[nextvipcolor];
 			GameObject vipbuttontargettext=GameObject.Find("VIPtexttarget");
 			Text vipbuttontargetText2=vipbuttontargettext.GetComponentInChildren<Text>();
 			vipbuttontargetText2.text=string.Format("{0:n0}",targetvalue);
@@ -1542,28 +1542,28 @@ public class Shop : MonoBehaviour
 			GameObject vipCurrent=GameObject.Find("VIP_current");
 			Image[] vipCurrentImages=vipCurrent.GetComponentsInChildren<Image>();
 			Text[] vipCurrentTexts=vipCurrent.GetComponentsInChildren<Text>();
-			vipCurrentImages[0].color=(Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors[vipcolor];
-			vipCurrentTexts[0].color=(Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors[vipcolor];
+			vipCurrentImages[0].color=GameObject.Find("Main Library").GetComponent<TheLibrary>().colors[vipcolor];
+			vipCurrentTexts[0].color=GameObject.Find("Main Library").GetComponent<TheLibrary>().colors[vipcolor];
 			vipCurrentTexts[0].text="VIP "+playervip;
-			vipCurrentTexts[2].color=(Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors[vipcolor];
+			vipCurrentTexts[2].color=GameObject.Find("Main Library").GetComponent<TheLibrary>().colors[vipcolor];
 			// The perks are built by appending digits to the level. VIP 3 shows "+ 30%", "+ 3" and
 			// "+ 300".
 			vipCurrentTexts[2].text="+ "+playervip+"0%";
-			vipCurrentTexts[4].color=(Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors[vipcolor];
+			vipCurrentTexts[4].color=GameObject.Find("Main Library").GetComponent<TheLibrary>().colors[vipcolor];
 			vipCurrentTexts[4].text="+ "+playervip;
-			vipCurrentTexts[6].color=(Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors[vipcolor];
+			vipCurrentTexts[6].color=GameObject.Find("Main Library").GetComponent<TheLibrary>().colors[vipcolor];
 			vipCurrentTexts[6].text="+ "+playervip+"00";
 			GameObject vipTarget=GameObject.Find("VIP_target");
 			Image[] vipTargetImages=vipTarget.GetComponentsInChildren<Image>();
 			Text[] vipTargetTexts=vipTarget.GetComponentsInChildren<Text>();
-			vipTargetImages[0].color=(Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors[nextvipcolor];
-			vipTargetTexts[0].color=(Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors[nextvipcolor];
+			vipTargetImages[0].color=GameObject.Find("Main Library").GetComponent<TheLibrary>().colors[nextvipcolor];
+			vipTargetTexts[0].color=GameObject.Find("Main Library").GetComponent<TheLibrary>().colors[nextvipcolor];
 			vipTargetTexts[0].text="VIP "+nextviplevel;
-			vipTargetTexts[2].color=(Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors[nextvipcolor];
+			vipTargetTexts[2].color=GameObject.Find("Main Library").GetComponent<TheLibrary>().colors[nextvipcolor];
 			vipTargetTexts[2].text="+ "+nextviplevel+"0%";
-			vipTargetTexts[4].color=(Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors[nextvipcolor];
+			vipTargetTexts[4].color=GameObject.Find("Main Library").GetComponent<TheLibrary>().colors[nextvipcolor];
 			vipTargetTexts[4].text="+ "+nextviplevel;
-			vipTargetTexts[6].color=(Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors[nextvipcolor];
+			vipTargetTexts[6].color=GameObject.Find("Main Library").GetComponent<TheLibrary>().colors[nextvipcolor];
 			vipTargetTexts[6].text="+ "+nextviplevel+"00";
 			GameObject vipLevelShopCanvas=GameObject.Find("Canvas_vipLevel");
 			Canvas vipLevelShopCanvasCanvas=vipLevelShopCanvas.GetComponent<Canvas>();
@@ -1803,7 +1803,7 @@ public class Shop : MonoBehaviour
 			cardvalue3=(cardvalue3/10)*level;
 			cardvalue4=(cardvalue4/10)*level;
 			cardvalue5=(cardvalue5/10)*level;
-			Color thisCardsColor=(Color)GameObject.Find("Main Library").GetComponent<TheLibrary>().colors[cardrarity];
+			Color thisCardsColor=GameObject.Find("Main Library").GetComponent<TheLibrary>().colors[cardrarity];
 			string UI_ele="tutorialCardAwarded"+i;
 			GameObject cardawarded=GameObject.Find(UI_ele);
 			Image[] newImage=cardawarded.GetComponentsInChildren<Image>();
