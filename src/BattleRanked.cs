@@ -2968,7 +2968,7 @@ public class BattleRanked : MonoBehaviour {
     private void cardlevelcalc(int cardNumber, int cardLevel)
     {
         string cardcountnameString = "card" + cardNumber;
-        double currentrarity = Double.Parse((GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[cardcountnameString]));
+        double cardcount = Double.Parse((GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[cardcountnameString]));
         string cardselectedrarity = "card" + cardNumber + "cardrarity";
         string cardselectedraritystring = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[cardselectedrarity];
         cardsneeded = 1;

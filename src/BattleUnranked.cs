@@ -3666,7 +3666,7 @@ public class BattleUnranked : MonoBehaviour
 
         string checkfield = "card" + cardNumber;
 
-        double playerscardindex = double.Parse(GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[checkfield]);
+        double cardcount = double.Parse(GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[checkfield]);
 
 
         //find out cards required for this level

@@ -177,7 +177,7 @@ public class InspectCards : MonoBehaviour
 	{
 		string searchText5 = "card" + cardNumber;
 		// This value only has to parse as a number; it does not affect cardsneeded.
-		double purchasecost = double.Parse (GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[searchText5]);
+		double cardcount = double.Parse (GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[searchText5]);
 		string searchText = "card" + cardNumber + "cardrarity";
 		string cardrarity = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[searchText];
 

@@ -278,7 +278,7 @@ public class UpgradeCard : MonoBehaviour
         string card = "card"+cardNumber;
         // The "card{N}" entry must exist and parse as a double, or the calculation stops here
         // before cardsneeded is set.
-        double cardLevel2 = double.Parse(GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[card]);
+        double cardcount = double.Parse(GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[card]);
         string rarity = "card"+cardNumber+"cardrarity";
         string rarity2 = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[rarity];
         // This default remains for a rarity outside white, green, blue, purple and orange, and for
