@@ -683,7 +683,7 @@ public class BattleRanked : MonoBehaviour {
         TheLibrarycardNumberString = "card" + playerselectedcardNumberString3 + "cardstat5";
         string cardstat5 = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[TheLibrarycardNumberString];
         TheLibrarycardNumberString = "card" + playerselectedcardNumberString3;
-        double currentrarity = System.Double.Parse(GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[TheLibrarycardNumberString]);
+        double cardcount = System.Double.Parse(GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[TheLibrarycardNumberString]);
 
         int currentcardlevel = System.Int32.Parse(cardlevel);
 
@@ -1518,7 +1518,7 @@ public class BattleRanked : MonoBehaviour {
                 cardNumberString = "card" + playercaNumberString3 + "cardstat5";
                 string cardstat5 = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[cardNumberString];
                 cardNumberString = "card" + playercaNumberString3;
-                double currentrarity = System.Double.Parse(GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[cardNumberString]);
+                double cardcount = System.Double.Parse(GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[cardNumberString]);
 
                 int currentcardlevel = System.Int32.Parse(cardlevel);
 

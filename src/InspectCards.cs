@@ -69,10 +69,10 @@ public class InspectCards : MonoBehaviour
 		string searchText7_7 = "card" + cardnum + "cardstat5";
 		string cardstat5 = GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[searchText7_7];
 		string cardnumberx = "card" + cardnum;
-		double purchasecost = 0;
+		double cardcount = 0;
 		// Reads the "card<N>" entry as a double, so that entry must hold a number even though only
 		// the parse depends on it here.
-		purchasecost = double.Parse (GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[cardnumberx]);
+		cardcount = double.Parse (GameObject.Find("Main Library").GetComponent<TheLibrary>().strings[cardnumberx]);
 		int level = int.Parse (thelevel);
 		int cardlevel = level;
 
