@@ -28,9 +28,23 @@ public class DeckSwapCards : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
         stilldragging = true;
         transform.position = Input.mousePosition;
 
+        MakePlaceholder();
+        // Reparented four levels up here but three in OnBeginDrag, so the two paths lift the card
+        // to different ancestors.
+        this.transform.SetParent(this.transform.parent.parent.parent.parent);
+
+        // Raycasts pass through the dragged card so drop targets underneath can receive pointer
+        // events.
+        GetComponent<CanvasGroup>().blocksRaycasts = false;
+    }
+
+    /// <summary>
+    /// The placeholder takes the card's layout size in its old parent so the layout keeps a gap
+    /// while the card is lifted; that parent is where the card returns.
+    /// </summary>
+    void MakePlaceholder()
+    {
         placeholder = new GameObject();
-        // The placeholder takes the card's layout size in its old parent so the layout keeps a gap
-        // while the card is lifted.
         placeholder.transform.SetParent(this.transform.parent);
         LayoutElement le = placeholder.AddComponent<LayoutElement>();
         le.preferredWidth = this.GetComponent<LayoutElement>().preferredWidth;
@@ -40,13 +54,6 @@ public class DeckSwapCards : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
 
         parentToReturnTo = this.transform.parent;
         placeholderParent = parentToReturnTo;
-        // Reparented four levels up here but three in OnBeginDrag, so the two paths lift the card
-        // to different ancestors.
-        this.transform.SetParent(this.transform.parent.parent.parent.parent);
-
-        // Raycasts pass through the dragged card so drop targets underneath can receive pointer
-        // events.
-        GetComponent<CanvasGroup>().blocksRaycasts = false;
     }
 
     private void Update()
@@ -63,18 +70,9 @@ public class DeckSwapCards : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
 
     public void OnBeginDrag(PointerEventData eventData)
     {
-        placeholder = new GameObject();
-        placeholder.transform.SetParent(this.transform.parent);
-        LayoutElement le = placeholder.AddComponent<LayoutElement>();
-        le.preferredWidth = this.GetComponent<LayoutElement>().preferredWidth;
-        le.preferredHeight = this.GetComponent<LayoutElement>().preferredHeight;
-        le.flexibleHeight = 0;
-        le.flexibleWidth = 0;
+        MakePlaceholder();
         // The placeholder takes the card's old sibling index so the gap stays where the card was.
         placeholder.transform.SetSiblingIndex(this.transform.GetSiblingIndex());
-
-        parentToReturnTo = this.transform.parent;
-        placeholderParent = parentToReturnTo;
         this.transform.SetParent(this.transform.parent.parent.parent);
 
         GetComponent<CanvasGroup>().blocksRaycasts = false;
