@@ -3160,6 +3160,7 @@ public class BattlePracticeAI : MonoBehaviour
                     yield return new WaitForSeconds(0.5f);
 
                     GameOver();
+                    yield break;
 
                 }
                 yield return new WaitForSeconds(0.5f);
@@ -3201,6 +3202,7 @@ public class BattlePracticeAI : MonoBehaviour
                     yield return new WaitForSeconds(0.5f);
 
                     GameOver();
+                    yield break;
                 }
 
                 yield return new WaitForSeconds(0.5f);
@@ -3213,8 +3215,8 @@ public class BattlePracticeAI : MonoBehaviour
             }
         }
 
-        // Runs after the counting loops finish. If a loop already called `GameOver` on reaching
-        // 14, it runs a second time here.
+        // Runs after the counting loops finish. A loop that reached 14 has already called
+        // `GameOver` and ended here.
         GameOver();
     }
 

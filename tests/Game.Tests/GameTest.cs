@@ -70,6 +70,12 @@ public abstract class GameTest : IDisposable
 
 	protected static string SceneName => SceneManager.GetActiveScene().name;
 
+	/// <summary>The score pips a player has coloured on the screen: orange for player 1, blue for player 2.</summary>
+	protected static int Pips(string screen, int player)
+	{
+		return System.Text.RegularExpressions.Regex.Matches(screen, "p" + player + @"score\d+ \(colour\): " + (player == 1 ? "orange" : "blue")).Count;
+	}
+
 	protected static bool Interactable(string name) => GameObject.Find(name).GetComponent<Button>().interactable;
 
 	/// <summary>Posts to the server stand-in as a client would: the path and its form fields as name, value pairs.</summary>

@@ -52,11 +52,6 @@ public class PracticeTests : GameTest
 		return screen;
 	}
 
-	static int Pips(string screen, int player)
-	{
-		return Regex.Matches(screen, "p" + player + @"score\d+ \(colour\): " + (player == 1 ? "orange" : "blue")).Count;
-	}
-
 	/// <summary>Logs rex in with the given deck, starts practice and gives the computer count cards of one kind.</summary>
 	void StartRegular(int[] deck, int aiCard, int aiLevel, int aiCount)
 	{
@@ -94,6 +89,26 @@ public class PracticeTests : GameTest
 		Assert.Contains("scene: Main", Do("wait 12"));
 		Assert.Equal(4, newbie.JustRegistered);
 		Assert.Equal(500 + reward, newbie.Coins);
+	}
+
+	[Fact]
+	public void TutorialMatchEndedByTheCardsLeftIsRecordedOnce()
+	{
+		// The player's six weak cards run out at turn 4; the computer's cards left take it from 3 to exactly 14.
+		GameServerStandIn.Player newbie = Account("newbie@example.com");
+		newbie.JustRegistered = 3;
+		newbie.DisplayName = "Hatch";
+		Array.Copy(Cards(Weak, 6), newbie.Deck, 30);
+		LogInAndOpen("practice", "newbie@example.com", "hatch789");
+		for (int i = 1; i <= 30; i++) {
+			Library.strings["AIcard" + i] = Strong.ToString();
+			Library.strings["AIlevel" + i] = "3";
+		}
+		Assert.Contains("You received 50 Coins", Play());
+		string screen = Do("wait 2");
+		Assert.Equal((0, 14), (Pips(screen, 1), Pips(screen, 2)));
+		Assert.Equal("4", Library.strings["justregistered"]);
+		Assert.Equal((4, 550L), (newbie.JustRegistered, newbie.Coins));
 	}
 
 	[Theory]
