@@ -1915,7 +1915,8 @@ public class BattleRanked : MonoBehaviour {
         //set screen based on online response
         if (y.error == null)
         {
-            if(y.text == "0"){
+            //a reply that comes after another poll has shown the card is not shown again
+            if(y.text == "0" || !cardOpponentSelect){
             }else{
                 gameTurn = false;
                 playerCardButtons = false;
@@ -1952,7 +1953,8 @@ public class BattleRanked : MonoBehaviour {
         //set screen based on online response
         if (y.error == null)
         {
-            if(y.text == "blank"){
+            //a reply that comes after another poll has played the stat is not played again
+            if(y.text == "blank" || !gameTurn){
             }else{
                 gameTurn = false;
                 hideButtonsOnCards();

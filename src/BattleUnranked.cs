@@ -2392,9 +2392,9 @@ public class BattleUnranked : MonoBehaviour
 
         if (p.error == null)
         {
-            if (p.text == "0")
+            if (p.text == "0" || !cardOpponentSelect)
             {
-                //do nothing player still selecting
+                //do nothing player still selecting, or another poll has shown the card
             }
             else
             {
@@ -2439,9 +2439,9 @@ public class BattleUnranked : MonoBehaviour
         if (p.error == null)
         {
             Debug.Log(p.text);
-            if (p.text == "blank")
+            if (p.text == "blank" || !gameTurn)
             {
-                //do nothing player still selecting
+                //do nothing player still selecting, or another poll has played the stat
             }
             else
             {

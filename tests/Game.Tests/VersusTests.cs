@@ -236,6 +236,47 @@ public class VersusTests : GameTest
 		Assert.Contains(shown, Do("wait 8"));
 	}
 
+	/// <summary>Lets the engine run these seconds in real time while the server stand-in holds its replies back, after Fern's post; then they all arrive.</summary>
+	void SlowReplies(float seconds, System.Action fern)
+	{
+		UnityEngine.Time.captureFramerate = 0;
+		lock (server.SyncRoot) {
+			fern();
+			UnityEngine.Engine.Run(seconds);
+		}
+		UnityEngine.Time.captureFramerate = 30;
+	}
+
+	[Theory]
+	[InlineData("unranked")]
+	[InlineData("ranked0")]
+	public void APollReplyThatComesAfterTheNextPollIsCountedOnce(string type)
+	{
+		// Equal cards: the opening gives each five points, each round one point each. A second
+		// comparison started by a late reply adds its points in the same or a later round.
+		for (int s = 0; s < 5; s++) {
+			Account(Rex).Deck[s] = Account(Tara).Deck[s] = 4;
+		}
+		Account(Rex).CardLevel[4] = Account(Tara).CardLevel[4] = 1;
+		server.CreateMatch(type, Account(Rex), Account(Tara));
+		LogIn(Rex, "roar123");
+		Fern("selectwinnerrecord", 1, "selectwinner", "2");
+		Do("click CardSelect1");
+		Do("wait 3");
+		SlowReplies(2.5f, () => Fern("cardselection", 0, "cardselected", "1"));
+		UnityEngine.Engine.RunUntil(() => Program.Screen().Contains("A random player will start"), 20);
+		string screen = Do("wait 0.5");
+		Assert.Equal((5, 5), (Pips(screen, 1), Pips(screen, 2)));
+		Assert.Contains("Fern's  / Turn", Do("wait 3"));
+		SlowReplies(2.5f, () => Fern("statselectedrecord", 1, "statselected", "Speed"));
+		screen = Do("wait 8");
+		Assert.Equal((1, 1), (Pips(screen, 1), Pips(screen, 2)));
+		Assert.Contains("Spike's  / Turn", screen);
+		Do("click ButtonSpeedp1");
+		screen = Do("wait 8");
+		Assert.Equal((2, 2), (Pips(screen, 1), Pips(screen, 2)));
+	}
+
 	[Theory]
 	[InlineData(17, 1)]
 	[InlineData(4, 3)]
