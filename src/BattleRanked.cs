@@ -624,6 +624,9 @@ public class BattleRanked : MonoBehaviour {
                     SceneManager.LoadScene("BattleLoader");
                 }
             }
+            else {
+                SceneManager.LoadScene("BattleLoader");
+            }
         }
 
 

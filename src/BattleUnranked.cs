@@ -849,6 +849,10 @@ public class BattleUnranked : MonoBehaviour
                 SceneManager.LoadScene("BattleLoader");
             }
         }
+        else
+        {
+            SceneManager.LoadScene("BattleLoader");
+        }
 
     }
 

@@ -278,6 +278,17 @@ public class VersusTests : GameTest
 	}
 
 	[Theory]
+	[InlineData("unranked")]
+	[InlineData("ranked0")]
+	public void AnOpeningPickThatCannotReachTheServerReturnsToTheLoader(string type)
+	{
+		server.CreateMatch(type, Account(Rex), Account(Tara));
+		LogIn(Rex, "roar123");
+		server.Stop();
+		Assert.Contains("scene: BattleLoader", Do("click CardSelect1"));
+	}
+
+	[Theory]
 	[InlineData(17, 1)]
 	[InlineData(4, 3)]
 	[InlineData(12, 2)]
