@@ -239,12 +239,13 @@ public class VersusTests : GameTest
 	/// <summary>Lets the engine run these seconds in real time while the server stand-in holds its replies back, after Fern's post; then they all arrive.</summary>
 	void SlowReplies(float seconds, System.Action fern)
 	{
+		int framerate = UnityEngine.Time.captureFramerate;
 		UnityEngine.Time.captureFramerate = 0;
 		lock (server.SyncRoot) {
 			fern();
 			UnityEngine.Engine.Run(seconds);
 		}
-		UnityEngine.Time.captureFramerate = 30;
+		UnityEngine.Time.captureFramerate = framerate;
 	}
 
 	[Theory]
